@@ -285,6 +285,8 @@ public static class Host
         var o = new System.Text.StringBuilder($"scene: {Player.activeScene}\n");
         foreach (var t in Player.objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Text>()).Where(t => t != null))
             o.Append($"{t.gameObject.name}: {t.text}\n");
+        var ui = Player.objects.Where(g => g.activeInHierarchy && g.GetComponent<Image>() != null && g.GetComponent<MonoBehaviour>() == null && g.GetComponent<Text>() == null && g.name != "Canvas");
+        o.Append($"ui: {string.Join(" ", ui.Select(g => g.name))}\n");
         var pc = GameObject.Find("PC");
         var cam = Camera.main;
         if (pc != null) o.Append($"player x: {pc.transform.position.x:F2}\n");

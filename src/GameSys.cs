@@ -1775,11 +1775,11 @@ public class GameSys : MonoBehaviour
                         case 28:
                             if (k == 0)
                             {
-                                hs.setNIKU(j * -1, (float)j * -0.64f);
+                                hs.setNIKUhai(j * -1, (float)j * -0.64f);
                             }
                             else
                             {
-                                hs.setNIKU(j, (float)j * 0.64f);
+                                hs.setNIKUhai(j, (float)j * 0.64f);
                             }
                             break;
                         case 29:

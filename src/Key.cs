@@ -67,7 +67,8 @@ public class Key : MonoBehaviour
             // ステージクリアになっていない場合
             if (Input.GetKeyDown(KeyCode.Q) && gs.rStaStar() != 2)
             {
-                gs.rStaStar();
+                gs.saveCall();
+                gs.GAMEENDCall();
             }
             // アクション
             if (Input.GetKeyDown(KeyCode.T))

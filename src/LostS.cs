@@ -93,6 +93,8 @@ public class LostS : MonoBehaviour
                 }
                 tgs.setHAIBOKU();
                 tgs.setNowStage(0);
+                tgs.saveMain();
+                ES3.Save("saveToto", 2);
                 Application.Quit();
             }
         }
@@ -178,6 +180,8 @@ public class LostS : MonoBehaviour
 
                     tgs.setNowStage(0);
                     tgs.setStaStar(0);
+                    tgs.saveMain();
+                    ES3.Save("saveToto", 2);
                     Application.Quit();
                 }
             }

@@ -10,7 +10,8 @@ public class TopStart : MonoBehaviour
     float waittime;//待ち時間（実時間）
 
     /// <summary>
-    /// Toto is set to 0 just before the check, so the Games scene is loaded on every start.
+    /// Loads the saved progress and Toto from "saveToto" (0 when absent). 0 (a new game) and 1 (a
+    /// game in progress) load the Games scene; 2 (quit from the select screen) stays on it.
     /// </summary>
     void Start()
     {
@@ -20,7 +21,8 @@ public class TopStart : MonoBehaviour
 
         tgs = GameObject.Find("TopGameSystem").GetComponent<TopGameSystem>();
 
-        tgs.setToto(0);
+        tgs.roadMain();
+        tgs.setToto(ES3.Load("saveToto", 0));
 
         if (tgs.rToto() <= 1)
         {

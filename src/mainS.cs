@@ -84,6 +84,12 @@ public class mainS : MonoBehaviour
 			// Time.timeScale ends at 1 either way.
 			Time.timeScale = 0;
 			Time.timeScale = 1;
+			gs.loadCharaX (ES3.Load<Vector3[]> ("saveCharaX"));
+			gs.loadCharaRL (ES3.Load<int[]> ("saveCharaRL"));
+			gs.loadCharaN (ES3.Load<int[]> ("saveCharaN"));
+			gs.loadChaN (ES3.Load<int> ("saveChaN"));
+			gs.loadObject ();
+			PC.transform.position = ES3.Load<Vector3> ("savePC");
 		}
 		tgs.setStaStar (1);
 		gs.setStaStar(1);

@@ -1,0 +1,55 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class SaveTests : Run
+{
+    static int Count(string name) => Player.objects.Count(g => g.name == name);
+
+    [Fact]
+    public void QSavesAndQuitsAndTheNextStartResumes()
+    {
+        StartStage1();
+        Type("hold A 30", "wait 30", "press W", "hold W 200", "hold D 250", "wait 30", "press W", "hold W 40", "wait 30");
+        Assert.Equal(3, Count("RoU(Clone)"));
+        Assert.Equal(1, Count("Saku(Clone)"));
+        int food = gs.rSyoku();
+        float x = PlayerX;
+        Type("press Q", "wait 1");
+        Assert.True(Application.quit);
+        Assert.NotNull(GameObject.Find("SAVEnow"));
+
+        Host.Boot();
+        Type("wait 2");
+        Assert.Equal("Games", Player.activeScene);
+        Assert.Equal(1, tgs.rNowStage());
+        Assert.Equal(0, gs.rZinzai());
+        Assert.Equal(food, gs.rSyoku());
+        Assert.Equal(3, Count("RoU(Clone)"));
+        Assert.Equal(1, Count("Saku(Clone)"));
+        Assert.Equal(x, PlayerX, 1);
+    }
+
+    [Fact]
+    public void AFinishedStageBringsTheNextStartToTheSelectScreen()
+    {
+        StartStage1();
+        // both enemy front lines pushed past their maximum, as destroyed enemy houses do
+        gs.setEnLLine(9);
+        gs.setEnRLine(9);
+        Type("wait 600");
+        Assert.True(Application.quit);
+
+        Host.Boot();
+        Type("wait 5");
+        Assert.Equal("Title", Player.activeScene);
+        Assert.Equal(1, tgs.rStaC(1));
+        Assert.NotNull(GameObject.Find("sta2"));
+        Type("click Exit", "wait 70");
+        Assert.True(Application.quit);
+
+        Host.Boot();
+        Type("wait 5");
+        Assert.Equal("Title", Player.activeScene);
+    }
+}
