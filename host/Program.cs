@@ -22,6 +22,7 @@ public static class Host
         new[] { "Build", "EnemyShot", "EnemySensor" },
         new[] { "Enemy", "PC", "PCShot", "AllySensor" },
         new[] { "PC", "EnemyShot", "EnemySensor" },
+        new[] { "EnemyBuild", "PCShot", "AllySensor" },
     };
 
     static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
@@ -152,7 +153,7 @@ public static class Host
             case "Niku": case "Saka": case "Pan": return Make(key, Kind.Solid, "Build", "IE2", 1.2f, 1.2f, scripts: T("ie2"));
             case "Uni": return Make(key, Kind.Fx, scripts: T("EFKemuri"));
         }
-        if (key.StartsWith("EnHous")) return Make(key, Kind.Solid, "Enemy", "EnHous", 1.2f, 1.5f, scripts: T("EnHous"));
+        if (key.StartsWith("EnHous")) return Make(key, Kind.Solid, "EnemyBuild", "EnHous", 1.2f, 1.5f, scripts: T("EnHous"));
         if (decor.Contains(key)) return Make(key, Kind.Decor);
         // the effects: sparks, smoke and fireworks that fly off and fade
         return Make(key, Kind.Fx, scripts: T("EFs1"));
@@ -217,8 +218,8 @@ public static class Host
         foreach (var n in new[] { "EX2S1", "EX2S2", "EX2S3" }) Make(n, Kind.Decor, parent: bt.transform);
         Make("BT2", Kind.Decor);
         Make("YAMA1", Kind.Decor);
-        Make("GakeL", Kind.Solid, w: 1, h: 20).transform.position = new Vector3(-64, 0);
-        Make("GakeR", Kind.Solid, w: 1, h: 20).transform.position = new Vector3(64, 0);
+        Make("GakeL", Kind.Solid, w: 1, h: 20).transform.position = new Vector3(-128, 0);
+        Make("GakeR", Kind.Solid, w: 1, h: 20).transform.position = new Vector3(128, 0);
         Make("Ground", Kind.Solid, w: 400, h: 2).transform.position = new Vector3(0, -2);
         for (int i = 1; i <= 6; i++) Audio(Make("BGM" + i, Kind.Decor)).GetComponent<AudioSource>().loop = i <= 4;
         Make("BGMsys", Kind.Decor, scripts: T("BGMsys"));

@@ -997,7 +997,7 @@ public class mainS : MonoBehaviour
 						        // The counter is decreased only if this tile was flagged. That
 						        // keeps pASIBARo and mASIBARo calls paired one to one.
 						        if (gs.rMAPASIBA(pc) == 1) {
-						        gs.cMAPASIBA (pc,0);
+						        gs.cMAPASIBA (pc,-1);
 						        gs.mASIBARo();
 						        }
 							    icon.IconGeY (0f);
@@ -1017,7 +1017,7 @@ public class mainS : MonoBehaviour
 							    gs.cMAPHP2 (pc,0);
 						        gs.setASIBAno2(pc,0);
 						        if (gs.rMAPASIBA2(pc) == 1) {
-						        gs.cMAPASIBA2 (pc,0);
+						        gs.cMAPASIBA2 (pc,-1);
 						        gs.mASIBARo();
 						        }
 							    icon.IconGeY (0f);

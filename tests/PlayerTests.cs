@@ -6,7 +6,6 @@ using Xunit;
 /// <summary>The player, the HUD and the build menu.</summary>
 public class PlayerTests : Run
 {
-    static int Count(string name) => Player.objects.Count(g => g.name == name);
     static bool Down => (bool)GameObject.Find("PC").GetComponent<Animator>().parameters.GetValueOrDefault("PCD", false);
 
     [Fact]

@@ -25,6 +25,20 @@ public abstract class Run : IDisposable
     {
         foreach (var l in lines) Host.Command(l, s => { });
     }
+    /// <summary>Walks the player onto the tile whose centre is x, as typed keys do.</summary>
+    protected static void Walk(float x)
+    {
+        for (int i = 0; i < 400 && Math.Abs(PlayerX - x) > 0.15f; i++)
+            Type((PlayerX < x ? "hold D " : "hold A ") + (Math.Abs(PlayerX - x) > 1.5f ? 20 : 3), "wait " + (Math.Abs(PlayerX - x) > 1.5f ? 0 : 20));
+        Type("wait 30");
+    }
+    /// <summary>Runs frames until the condition holds, for at most the given game seconds.</summary>
+    protected static bool Until(Func<bool> done, int seconds)
+    {
+        for (int i = 0; i < seconds * 60 && !done(); i++) Type("wait 1");
+        return done();
+    }
+    protected static int Count(string name) => Player.objects.Count(g => g.name == name);
     /// <summary>Starts the game from a clean save into stage 1, with the help screen closed.</summary>
     protected static void StartStage1()
     {

@@ -4,7 +4,6 @@ using Xunit;
 
 public class SaveTests : Run
 {
-    static int Count(string name) => Player.objects.Count(g => g.name == name);
 
     [Fact]
     public void QSavesAndQuitsAndTheNextStartResumes()
