@@ -103,8 +103,8 @@ public static class Host
         {
             case "RoU": return Make(key, Kind.Body, "Ally", "Ro", scripts: T("RoS"));
             case "ArU": return Sensor(Make(key, Kind.Body, "Ally", "Ar", scripts: T("ArS")), T("ArC"), 5);
-            case "TateU": return Sensor(Make(key, Kind.Body, "Ally", "Kono", scripts: T("KonoS")), T("KoC"), 1);
-            case "KenU": return Sensor(Make(key, Kind.Body, "Ally", "Ken", scripts: T("KenS")), T("KenC"), 1);
+            case "TateU": return Sensor(Make(key, Kind.Body, "Ally", "Kono", scripts: T("KonoS")), T("KoC"), 2);
+            case "KenU": return Sensor(Make(key, Kind.Body, "Ally", "Ken", scripts: T("KenS")), T("KenC"), 2);
             case "MuU": return Make(key, Kind.Body, "FreeU", scripts: T("MuS"));
             case "KsU": return Sensor(Make(key, Kind.Body, "Ally", "SK", scripts: T("SKS")), T("SKC"), 6);
             case "FSKsU": return Sensor(Make(key, Kind.Body, "Ally", "Mu", scripts: T("FSSKS")), T("FSSKC"), 6);
@@ -116,7 +116,7 @@ public static class Host
             case "SuU": return Sensor(Make(key, Kind.Body, "Enemy", "SURAIMU", scripts: T("SuS")), T("SuC"), 3, true);
             case "MMSU": return Sensor(Sensor(Make(key, Kind.Body, "Enemy", "MMSURAIMU", scripts: T("MMSS")), T("MMSC"), 2, true), T("MMSC2"), 0.8f, true);
             case "BSuU": return Sensor(Make(key, Kind.Body, "Enemy", "BIGSURAIMU", 1.2f, 1.2f, scripts: T("BSS")), T("BSC"), 3, true);
-            case "SuGU": return Sensor(Make(key, Kind.Body, "Enemy", "SURAGI", 1.5f, 1.5f, scripts: T("SuGS")), T("SuGC"), 4, true);
+            case "SuGU": return Sensor(Make(key, Kind.Body, "Enemy", "SURAGI", 1.5f, 1.5f, scripts: T("SuGS")), T("SuGC"), 8, true);
             case "KuU": case "Ku2U": return Sensor(Make(key, Kind.Body, "Enemy", "BB", scripts: T("BBs")), T("BBC"), 4, true);
             case "Fs":
                 var fs = Make(key, Kind.Decor, scripts: T("FS"));

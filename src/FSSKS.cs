@@ -48,6 +48,7 @@ public class FSSKS : MonoBehaviour
         else
         {
             transform.localScale = new Vector3(-1, 1, 1);
+            muki = 0;
         }
         margin = Random.Range(-0.18f, 0.18f);
 

@@ -48,6 +48,7 @@ public class SKS : MonoBehaviour
         else
         {
             transform.localScale = new Vector3(-1, 1, 1);
+            muki = 0;
         }
 
         // The random offset of up to ±0.18 keeps archers on the same line from stacking on one
@@ -152,8 +153,7 @@ public class SKS : MonoBehaviour
                         // the archer's own height.
                         clone.transform.position = new Vector3(pla.x, -0.1f, 0);
 
-                        // muki is never changed in this class, so every archer fires along +right.
-                        // Left-facing arrows are only mirrored visually.
+                        // Left-side archers (muki 0) fire along -right with a mirrored arrow.
                         if (muki == 1)
                         {
                             clone.GetComponent<Rigidbody2D>().AddForce(transform.right * 200.0f);
