@@ -63,30 +63,26 @@ public class LostS : MonoBehaviour
                 if (tgs.rNowStage() == 7)
                 {
                     // 日付によって変化
-                    if (gs.rDays() >= 7)
+                    // The longest survival is tested first: 22 days give 3, 13 give 2, 7 give 1.
+                    if (gs.rDays() >= 22)
                     {
                         if (tgs.rStaC(7) < 3)
                         {
                             tgs.setStaC(7, 3);
                         }
                     }
-                    else
+                    else if (gs.rDays() >= 13)
                     {
-                        // This branch is only reached with rDays below 7, so neither the 13 nor
-                        // the 22 test can be true here.
-                        if (gs.rDays() >= 13)
+                        if (tgs.rStaC(7) < 2)
                         {
-                            if (tgs.rStaC(7) < 2)
-                            {
-                                tgs.setStaC(7, 2);
-                            }
+                            tgs.setStaC(7, 2);
                         }
-                        else if (gs.rDays() >= 22)
+                    }
+                    else if (gs.rDays() >= 7)
+                    {
+                        if (tgs.rStaC(7) < 1)
                         {
-                            if (tgs.rStaC(7) < 1)
-                            {
-                                tgs.setStaC(7, 1);
-                            }
+                            tgs.setStaC(7, 1);
                         }
                     }
 
