@@ -13,7 +13,7 @@ public static class Host
 {
     enum Kind { Decor, Solid, Trigger, Body, Shot, Fx, Flyer, UI }
 
-    // What each layer touches; every other pair of layers ignores each other.
+    // What the first layer of each row touches; every other pair of layers ignores each other.
     static readonly string[][] touches =
     {
         new[] { "Default", "Ally", "Enemy", "PC", "PCShot", "EnemyShot", "FreeU", "OBWAIT" },
@@ -49,6 +49,13 @@ public static class Host
         }
         foreach (var t in scripts) Fill(g.AddComponent(t));
         return g;
+    }
+
+    // Units that walk with ten times the usual force and leap with thousands carry ten times the mass.
+    static GameObject Heavy(GameObject unit)
+    {
+        unit.GetComponent<Rigidbody2D>().mass = 10;
+        return unit;
     }
 
     static GameObject Sensor(GameObject unit, Type script, float w, bool enemy = false, string name = null)
@@ -106,16 +113,16 @@ public static class Host
             case "TateU": return Sensor(Make(key, Kind.Body, "Ally", "Kono", scripts: T("KonoS")), T("KoC"), 2);
             case "KenU": return Sensor(Make(key, Kind.Body, "Ally", "Ken", scripts: T("KenS")), T("KenC"), 2);
             case "MuU": return Make(key, Kind.Body, "FreeU", scripts: T("MuS"));
-            case "KsU": return Sensor(Make(key, Kind.Body, "Ally", "SK", scripts: T("SKS")), T("SKC"), 6);
-            case "FSKsU": return Sensor(Make(key, Kind.Body, "Ally", "Mu", scripts: T("FSSKS")), T("FSSKC"), 6);
-            case "DnU": return Sensor(Sensor(Make(key, Kind.Body, "Ally", "DGU", scripts: T("DarkNS")), T("DarKC"), 1), T("DraKC2"), 1.5f);
+            case "KsU": return Sensor(Heavy(Make(key, Kind.Body, "Ally", "SK", scripts: T("SKS"))), T("SKC"), 6);
+            case "FSKsU": return Sensor(Heavy(Make(key, Kind.Body, "Ally", "Mu", scripts: T("FSSKS"))), T("FSSKC"), 6);
+            case "DnU": return Sensor(Sensor(Heavy(Make(key, Kind.Body, "Ally", "DGU", scripts: T("DarkNS"))), T("DarKC"), 1), T("DraKC2"), 1.5f);
             case "ZsU":
                 var z = Make(key, Kind.Body, "FreeU", scripts: T("ZSS"));
                 Make("ZC", Kind.Trigger, "FreeU", "Untagged", 1, 1, z.transform, T("ZC"));
                 return z;
             case "SuU": return Sensor(Make(key, Kind.Body, "Enemy", "SURAIMU", scripts: T("SuS")), T("SuC"), 3, true);
-            case "MMSU": return Sensor(Sensor(Make(key, Kind.Body, "Enemy", "MMSURAIMU", scripts: T("MMSS")), T("MMSC"), 2, true), T("MMSC2"), 0.8f, true);
-            case "BSuU": return Sensor(Make(key, Kind.Body, "Enemy", "BIGSURAIMU", 1.2f, 1.2f, scripts: T("BSS")), T("BSC"), 3, true);
+            case "MMSU": return Sensor(Sensor(Heavy(Make(key, Kind.Body, "Enemy", "MMSURAIMU", scripts: T("MMSS"))), T("MMSC"), 2, true), T("MMSC2"), 0.8f, true);
+            case "BSuU": return Sensor(Heavy(Make(key, Kind.Body, "Enemy", "BIGSURAIMU", 1.2f, 1.2f, scripts: T("BSS"))), T("BSC"), 3, true);
             case "SuGU": return Sensor(Make(key, Kind.Body, "Enemy", "SURAGI", 1.5f, 1.5f, scripts: T("SuGS")), T("SuGC"), 8, true);
             case "KuU": case "Ku2U": return Sensor(Make(key, Kind.Body, "Enemy", "BB", scripts: T("BBs")), T("BBC"), 4, true);
             case "Fs":
@@ -153,7 +160,7 @@ public static class Host
             case "Niku": case "Saka": case "Pan": return Make(key, Kind.Solid, "Build", "IE2", 1.2f, 1.2f, scripts: T("ie2"));
             case "Uni": return Make(key, Kind.Fx, scripts: T("EFKemuri"));
         }
-        if (key.StartsWith("EnHous")) return Make(key, Kind.Solid, "EnemyBuild", "EnHous", 1.2f, 1.5f, scripts: T("EnHous"));
+        if (key.StartsWith("EnHous")) return Make(key, Kind.Solid, "EnemyBuild", "EnHous", 1.2f, 2.5f, scripts: T("EnHous"));
         if (decor.Contains(key)) return Make(key, Kind.Decor);
         // the effects: sparks, smoke and fireworks that fly off and fade
         return Make(key, Kind.Fx, scripts: T("EFs1"));
@@ -254,7 +261,7 @@ public static class Host
         UnityEngine.Random.InitState(seed);
         var touch = new HashSet<(int, int)>();
         foreach (var row in touches)
-            foreach (var other in row) touch.Add((LayerMask.NameToLayer(row[0]), LayerMask.NameToLayer(other)));
+            foreach (var other in row.Skip(1)) touch.Add((LayerMask.NameToLayer(row[0]), LayerMask.NameToLayer(other)));
         foreach (var l in new[] { "AllySensor", "EnemySensor", "PCShot", "EnemyShot", "FreeU", "OBWAIT" }) LayerMask.NameToLayer(l);
         for (int a = 0; a < LayerMask.layers.Count; a++)
             for (int b = 0; b < LayerMask.layers.Count; b++)
