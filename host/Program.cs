@@ -58,9 +58,9 @@ public static class Host
         return unit;
     }
 
-    static GameObject Sensor(GameObject unit, Type script, float w, bool enemy = false, string name = null)
+    static GameObject Sensor(GameObject unit, Type script, float w, bool enemy = false)
     {
-        Make(name ?? script.Name, Kind.Trigger, enemy ? "EnemySensor" : "AllySensor", "Untagged", w, 1f, unit.transform, script);
+        Make(script.Name, Kind.Trigger, enemy ? "EnemySensor" : "AllySensor", "Untagged", w, 1f, unit.transform, script);
         return unit;
     }
 
@@ -180,11 +180,10 @@ public static class Host
         g.AddComponent<Text>();
         return g;
     }
-    static GameObject Button(string name, Type script, Transform parent = null)
+    static GameObject Button(string name, Type script)
     {
-        var g = Make(name, Kind.Decor, parent: parent, scripts: new Type[0]);
-        Audio(g).AddComponent<BoxCollider2D>();
-        if (script != null) Fill(g.AddComponent(script));
+        var g = Audio(Make(name, Kind.Decor, scripts: script));
+        g.AddComponent<BoxCollider2D>();
         return g;
     }
 
@@ -215,9 +214,9 @@ public static class Host
 
     static void Games()
     {
-        var gs = Make("GameSys", Kind.Decor, scripts: new[] { T("GameSys"), T("SLsys"), T("LostS") });
+        Make("GameSys", Kind.Decor, scripts: new[] { T("GameSys"), T("SLsys"), T("LostS") });
         Make("HaiSys", Kind.Decor, scripts: T("HaiSys"));
-        var pc = Make("PC", Kind.Body, "PC", "PC", 0.5f, 1f, scripts: new[] { T("Key"), T("mainS") });
+        Make("PC", Kind.Body, "PC", "PC", 0.5f, 1f, scripts: new[] { T("Key"), T("mainS") });
         var cam = Make("Main Camera", Kind.Decor, tag: "MainCamera", scripts: T("SEsys"));
         cam.AddComponent<Camera>();
         Audio(cam);

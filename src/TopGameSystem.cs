@@ -34,7 +34,8 @@ public class TopGameSystem : MonoBehaviour
         DontDestroyOnLoad(this.gameObject);
     }
     /// <summary>
-    /// Toto, CCC, SUp, F and Ropt are not saved, so they start at 0 on every launch.
+    /// Toto, CCC, SUp, F and Ropt are not saved here. Toto is kept under "saveToto" by its writers
+    /// and read back by TopStart; the others start at 0 on every launch.
     /// </summary>
     public void saveMain()//細かいあれ保存
     {
