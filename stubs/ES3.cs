@@ -37,9 +37,8 @@ public static class ES3
         int i => i.ToString(inv),
         float f => f.ToString("R", inv),
         int[] a => string.Join(",", a.Select(i => i.ToString(inv))),
-        Vector3 p => Write(new[] { p.x, p.y, p.z }),
+        Vector3 p => string.Join(",", new[] { p.x, p.y, p.z }.Select(f => f.ToString("R", inv))),
         Vector3[] a => string.Join(";", a.Select(p => Write(p))),
-        float[] a => string.Join(",", a.Select(f => f.ToString("R", inv))),
         _ => throw new NotSupportedException(v?.GetType().Name),
     };
 
