@@ -6,7 +6,6 @@ using Xunit;
 public class CombatTests : Run
 {
     static HaiSys hs => Find<HaiSys>("HaiSys");
-    static GameObject First(string name) => Player.objects.First(g => g.name == name);
     static string Sprite(GameObject g) => g.GetComponent<SpriteRenderer>().sprite?.name;
 
     [Fact]

@@ -107,7 +107,7 @@ public class EconomyTests : Run
         Assert.True(Until(() => gs.rMAPd2(11) == 27, 120));
         Type("wait 2");
         Assert.Equal(0.1f, gs.rACTp(), 3);
-        Player.objects.First(g => g.name == "Niku(Clone)").GetComponent<ie2>().getDame();
+        First("Niku(Clone)").GetComponent<ie2>().getDame();
         Type("wait 2");
         Assert.Equal(28, gs.rMAPd2(11));
         Assert.Equal(0f, gs.rACTp(), 3);

@@ -75,7 +75,7 @@ public class HelperTests : Run
         Assert.Equal(1, tgs.rDGF());
         Assert.Equal(10, gs.rMokuzai());
         Type("wait 2");
-        Assert.Equal(true, Player.objects.First(g => g.name == "Gf1(Clone)").GetComponent<Animator>().parameters["GfA1"]);
+        Assert.Equal(true, First("Gf1(Clone)").GetComponent<Animator>().parameters["GfA1"]);
     }
 
     [Fact]
@@ -87,7 +87,7 @@ public class HelperTests : Run
         Assert.Equal(3, gs.rSyoku());
         Assert.Equal(0, Count("DnU(Clone)"));
         Assert.True(Until(() => Count("DnU(Clone)") == 1, 4));
-        var helper = Player.objects.First(g => g.name == "DnU(Clone)");
+        var helper = First("DnU(Clone)");
         Type("press T");                                       // the left sortie sends it outward
         gs.goSuU(helper.transform.position.x - 8);
         Assert.True(Until(() => Count("SuU(Clone)") == 0, 20));
@@ -105,7 +105,7 @@ public class HelperTests : Run
         Type("hold W 45");                                     // 1 person
         Assert.Equal(2, gs.rZinzai());
         Assert.True(Until(() => Count("ZsU(Clone)") == 1, 6));
-        var zs = Player.objects.First(g => g.name == "ZsU(Clone)");
+        var zs = First("ZsU(Clone)");
         Walk(-5f);
         Assert.True(Until(() => Mathf.Abs(zs.transform.position.x - PlayerX) < 3, 20));
         var zc = zs.transform.Find("ZC").gameObject;

@@ -38,6 +38,7 @@ public abstract class Run : IDisposable
         for (int i = 0; i < seconds * 60 && !done(); i++) Type("wait 1");
         return done();
     }
+    protected static GameObject First(string name) => Player.objects.First(g => g.name == name);
     protected static int Count(string name) => Player.objects.Count(g => g.name == name);
     /// <summary>Starts the game from a clean save into stage 1, with the help screen closed.</summary>
     protected static void StartStage1()
