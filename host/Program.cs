@@ -173,16 +173,23 @@ public static class Host
     }
 
     static Transform canvas;
-    static GameObject UI(string name, params Type[] scripts) => Make(name, Kind.UI, parent: canvas, scripts: scripts);
-    static GameObject Text(string name)
+    static GameObject UI(string name, params Type[] scripts)
     {
-        var g = UI(name);
-        g.AddComponent<Text>();
+        var g = Make(name, Kind.UI, parent: canvas, scripts: scripts);
+        // the scene holds the resting sprite, s1, of the counters and the action icons
+        if (scripts.FirstOrDefault()?.GetField("s1") is FieldInfo s1) g.GetComponent<Image>().sprite = (Sprite)s1.GetValue(g.GetComponent<MonoBehaviour>());
         return g;
     }
+    static GameObject Text(string name, string text = "")
+    {
+        var g = UI(name);
+        g.AddComponent<Text>().text = text;
+        return g;
+    }
+    // A button's collider is there for the pointer only: the "UI" layer touches nothing.
     static GameObject Button(string name, Type script)
     {
-        var g = Audio(Make(name, Kind.Decor, scripts: script));
+        var g = Audio(Make(name, Kind.Decor, "UI", scripts: script));
         g.AddComponent<BoxCollider2D>();
         return g;
     }
@@ -231,7 +238,7 @@ public static class Host
         Make("BGMsys", Kind.Decor, scripts: T("BGMsys"));
         Make("FristSTE1", Kind.Decor, scripts: T("FristSTE1"));
         canvas = Make("Canvas", Kind.UI).transform;
-        foreach (var n in new[] { "Text1", "Text2", "Text3", "Text4", "Text5", "Text1a", "Text2a", "Text3a", "Text4a", "Days" }) Text(n);
+        foreach (var n in new[] { "Text1", "Text2", "Text3", "Text4", "Text5", "Text1a", "Text2a", "Text3a", "Text4a", "Days" }) Text(n, n == "Text5" ? "1" : "");
         foreach (var n in new[] { "UIZin", "UIMoku", "UISyoku", "UISeki", "UIEn", "UIActL", "UIActR", "UITIMEPIN" }) UI(n, T(n));
         foreach (var n in new[] { "FSICON1", "FSICON2", "FSICON3", "SAVEnow" }) UI(n);
         UI("FCI", T("FCI1"));
@@ -261,7 +268,7 @@ public static class Host
         var touch = new HashSet<(int, int)>();
         foreach (var row in touches)
             foreach (var other in row.Skip(1)) touch.Add((LayerMask.NameToLayer(row[0]), LayerMask.NameToLayer(other)));
-        foreach (var l in new[] { "AllySensor", "EnemySensor", "PCShot", "EnemyShot", "FreeU", "OBWAIT" }) LayerMask.NameToLayer(l);
+        foreach (var l in new[] { "AllySensor", "EnemySensor", "PCShot", "EnemyShot", "FreeU", "OBWAIT", "UI" }) LayerMask.NameToLayer(l);
         for (int a = 0; a < LayerMask.layers.Count; a++)
             for (int b = 0; b < LayerMask.layers.Count; b++)
                 Physics2D.IgnoreLayerCollision(a, b, !touch.Contains((a, b)) && !touch.Contains((b, a)));
@@ -286,24 +293,37 @@ public static class Host
         Input.held.Remove(k);
     }
 
+    // An object as the screen shows it: its name, its sprite's name, and its alpha while below 1.
+    static string Seen(GameObject g, string name)
+    {
+        var sr = g.GetComponent<SpriteRenderer>();
+        var im = g.GetComponent<Image>();
+        var sprite = sr?.sprite ?? im?.sprite;
+        float a = Math.Min(g.GetComponent<CanvasGroup>()?.alpha ?? 1, sr?.color.a ?? im?.color.a ?? 1);
+        return name + (sprite != null ? ":" + sprite.name : "") + (a < 1 ? $",alpha={a:F2}" : "");
+    }
+    static string Path(GameObject g) => g.transform.parent == null ? g.name : Path(g.transform.parent.gameObject) + "/" + g.name;
+
     /// <summary>The screen as text, with the sounds started since the last showing.</summary>
     public static string Show()
     {
         var o = new System.Text.StringBuilder($"scene: {Player.activeScene}\n");
-        foreach (var t in Player.objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Text>()).Where(t => t != null))
+        var active = Player.objects.Where(g => g.activeInHierarchy).ToList();
+        foreach (var t in active.Select(g => g.GetComponent<Text>()).Where(t => t != null))
             o.Append($"{t.gameObject.name}: {t.text}\n");
-        var ui = Player.objects.Where(g => g.activeInHierarchy && g.GetComponent<Image>() != null && g.GetComponent<MonoBehaviour>() == null && g.GetComponent<Text>() == null && g.name != "Canvas");
-        o.Append($"ui: {string.Join(" ", ui.Select(g => g.name))}\n");
+        var ui = active.Where(g => (g.GetComponent<Image>() != null || g.GetComponent<CanvasGroup>() != null) && g.GetComponent<Text>() == null && g.name != "Canvas");
+        o.Append($"ui: {string.Join(" ", ui.Select(g => Seen(g, g.name)))}\n");
         var pc = GameObject.Find("PC");
         var cam = Camera.main;
-        if (pc != null) o.Append($"player x: {pc.transform.position.x:F2}\n");
+        if (pc != null) o.Append($"player x: {pc.transform.position.x:F2}{(pc.GetComponent<Animator>().parameters.GetValueOrDefault("PCD") is true ? " (knocked down)" : "")}\n");
         if (cam != null)
         {
             float cx = cam.transform.position.x;
-            var near = Player.objects.Where(g => g.activeInHierarchy && (g.name.EndsWith("(Clone)") || g.transform.parent?.gameObject.name == "Icon") && Math.Abs(g.transform.position.x - cx) < 8 && g.name != "Ground" && g.name != "BackTime")
-                .Select(g => $"{g.name}@{g.transform.position.x:F2}");
+            var near = active.Where(g => (g.name.EndsWith("(Clone)") || g.transform.parent?.gameObject.name == "Icon") && Math.Abs(g.transform.position.x - cx) < 8 && g.name != "Ground" && g.name != "BackTime")
+                .Select(g => Seen(g, $"{g.name}@{g.transform.position.x:F2}"));
             o.Append($"camera x: {cx:F2}\nnear: {string.Join(" ", near)}\n");
         }
+        else o.Append($"objects: {string.Join(" ", active.Except(ui).Select(g => Seen(g, Path(g))))}\n");
         o.Append($"sounds: {string.Join(", ", AudioSource.played.Skip(shown))}\n");
         shown = AudioSource.played.Count;
         foreach (var e in Player.errors) o.Append($"error: {e}\n");
@@ -311,20 +331,26 @@ public static class Host
         return o.ToString();
     }
 
-    /// <summary>Runs one typed command; false once the game has quit.</summary>
+    const string Usage = "commands: press KEY | hold KEY FRAMES | wait FRAMES | click NAME | point [NAME] | show\n";
+
+    /// <summary>Runs one typed command; false once the game has quit. A key goes by its name and
+    /// frames by a whole number; anything else is answered with the usage line.</summary>
     public static bool Command(string line, Action<string> print)
     {
         var w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0 || w[0].StartsWith("#")) return !Application.quit;
-        int n = w.Length > 2 ? int.Parse(w[2]) : 1;
+        string name = string.Join(" ", w.Skip(1));
+        string key = Enum.GetNames<KeyCode>().FirstOrDefault(k => w.Length > 1 && k.Equals(w[1], StringComparison.OrdinalIgnoreCase));
+        int n = 1;
         switch (w[0])
         {
-            case "press": Hold(Enum.Parse<KeyCode>(w[1], true), 1); break;
-            case "hold": Hold(Enum.Parse<KeyCode>(w[1], true), n); break;
-            case "wait": Frames(int.Parse(w[1])); break;
-            case "click": if (!Player.Click(string.Join(" ", w.Skip(1)))) print("nothing to click named " + w[1]); Frames(1); break;
+            case "press" when key != null && w.Length == 2: Hold(Enum.Parse<KeyCode>(key), 1); break;
+            case "hold" when key != null && w.Length == 3 && int.TryParse(w[2], out n): Hold(Enum.Parse<KeyCode>(key), n); break;
+            case "wait" when w.Length == 2 && int.TryParse(w[1], out n): Frames(n); break;
+            case "click" when w.Length > 1: if (!Player.Click(name)) print($"nothing to click named {name}\n"); Frames(1); break;
+            case "point": if (Player.Point(name) == null && w.Length > 1) print($"nothing to point at named {name}\n"); Frames(1); break;
             case "show": print(Show()); break;
-            default: print("commands: press KEY | hold KEY FRAMES | wait FRAMES | click NAME | show"); break;
+            default: print(Usage); break;
         }
         return !Application.quit;
     }
