@@ -312,7 +312,7 @@ public static class Host
         foreach (var t in active.Select(g => g.GetComponent<Text>()).Where(t => t != null))
             o.Append($"{t.gameObject.name}: {t.text}\n");
         var ui = active.Where(g => (g.GetComponent<Image>() != null || g.GetComponent<CanvasGroup>() != null) && g.GetComponent<Text>() == null && g.name != "Canvas");
-        o.Append($"ui: {string.Join(" ", ui.Select(g => Seen(g, g.name)))}\n");
+        o.Append($"ui: {string.Join(" ", ui.Select(g => Seen(g, g.transform.localPosition.x != 0 ? $"{g.name}@{g.transform.localPosition.x:F0}" : g.name)))}\n");
         var pc = GameObject.Find("PC");
         var cam = Camera.main;
         if (pc != null) o.Append($"player x: {pc.transform.position.x:F2}{(pc.GetComponent<Animator>().parameters.GetValueOrDefault("PCD") is true ? " (knocked down)" : "")}\n");

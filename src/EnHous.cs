@@ -284,7 +284,7 @@ public class EnHous : MonoBehaviour
 			if(Dame>=1){
 				mode=1;
 				gs.setEnHP(housX, gs.rEnHP(housX)-Dame);
-				com.setHPge(Mathf.CeilToInt(20*gs.rEnHP(housX)/MaxHP));
+				com.setHPge(Mathf.CeilToInt(20*Mathf.Max(gs.rEnHP(housX), 0)/MaxHP));
 				Dame=0;
 				// When HP reaches zero, setnew 3 ends all further Update logic for this house.
 				if(gs.rEnHP(housX)<=0){

@@ -260,8 +260,7 @@ public class FS : MonoBehaviour
                         BomX -= 1.5f;
                     }
 
-                    GameObject g = Instantiate(Kisi);
-                    g.transform.position = new Vector3(BomX, 4.6f, 0.0f);
+                    gs.goSkU(BomX);
                     // Tells GameSys this enemy is gone before it destroys itself.
                     gs.setFSs(0);
                     Destroy(gameObject);

@@ -28,7 +28,7 @@ public class UITIMEPIN : MonoBehaviour
 
             // For example, rtime 300 in period 3 gives -616 + 60 + 66 = -490.
             int a = Mathf.FloorToInt(gs.rtime() / 5f);
-            // Period offsets are 0, 60, 66 and 126. Any other period leaves the pin where it was.
+            // Periods 1, 2, 3 and 0 (dawn) take offsets 0, 60, 66 and 126.
             if (gs.rDaytime() == 1)
             {
                 pin.localPosition = new Vector3(-616 + a, 330, 0);
@@ -41,7 +41,7 @@ public class UITIMEPIN : MonoBehaviour
             {
                 pin.localPosition = new Vector3(-616 + a + 66, 330, 0);
             }
-            else if (gs.rDaytime() == 4)
+            else if (gs.rDaytime() == 0)
             {
                 pin.localPosition = new Vector3(-616 + a + 126, 330, 0);
             }

@@ -352,8 +352,6 @@ public class ZSS : MonoBehaviour
                                 waittime3 += Time.deltaTime;
                                 if (waittime3 > 0.15f)
                                 {
-                                    // A target whose tag is not in this list takes no damage, but
-                                    // the effect and sound still play.
                                     if (AITE.CompareTag("SURAIMU"))
                                     {
                                         AITE.GetComponent<SuS>().getDame();
@@ -497,7 +495,11 @@ public class ZSS : MonoBehaviour
 
     public void getObj(GameObject g)
     {
-        AITE = g;
+        // Only an enemy that the dash can hurt becomes its target, not the ground or a sensor.
+        if (g.CompareTag("SURAIMU") || g.CompareTag("MMSURAIMU") || g.CompareTag("BIGSURAIMU") || g.CompareTag("SURAGI") || g.CompareTag("EnHous") || g.CompareTag("BB"))
+        {
+            AITE = g;
+        }
     }
 
     public void setS(int a)

@@ -1452,19 +1452,20 @@ public class mainS : MonoBehaviour
 						if (Btime > 1f)
 						{
 					        if (z.x < 0) {
-					        // The state is raised only if it is still 0 and the count is under 3,
-					        // but the wood and people are deducted in every case once the hold
-					        // completes.
+					        // The state is raised, and the wood and people are taken, only if it is
+					        // still 0 and the count is under 3.
 					        if (gs.rMAPHP (pc) == 0 && gs.rFScount () < 3) {
 							    gs.cMAPHP (pc,1);
+							    gs.setMokuzai (-5);
+							    gs.setZinzai (-2);
 					        }
 					        } else {
 					        if (gs.rMAPHP2 (pc) == 0 && gs.rFScount () < 3) {
 							    gs.cMAPHP2 (pc,1);
+							    gs.setMokuzai (-5);
+							    gs.setZinzai (-2);
 					        }
 					        }
-							gs.setMokuzai (-5);
-							gs.setZinzai (-2);
 							icon.IconGeY (0f);
 							icon.IconD ();
 							gs.costD ();
@@ -1528,16 +1529,18 @@ public class mainS : MonoBehaviour
 							    // The string must match the method name exactly. GODL runs 2.5 s
 							    // later and reads rDGMAPN again at that time.
 							    Invoke ("GODL" , 2.5f);
+							    SE.playSE(16,transform.position.x);
+							    gs.setSyoku (-7);
 						    }
 					        } else {
 					        if (gs.rMAPHP2 (gs.rDGMAPN ()) == 0) 
 						    {
 							    gs.cMAPHP2 (gs.rDGMAPN (),1);
 							    Invoke ("GODL" , 2.5f);
+							    SE.playSE(16,transform.position.x);
+							    gs.setSyoku (-7);
 						    }
 					        }
-							SE.playSE(16,transform.position.x);
-						    gs.setSyoku (-7);
 							icon.IconGeY (0f);
 							icon.IconD ();
 							gs.costD ();
@@ -1556,16 +1559,18 @@ public class mainS : MonoBehaviour
 						    {				
 							    gs.cMAPHP (gs.rDGMAPN () * -1,1);
 							    Invoke ("GODR" , 2.5f);
+							    SE.playSE(16,transform.position.x);
+							    gs.setSyoku (-7);
 						    }
 					        } else {
 					        if (gs.rMAPHP2 (gs.rDGMAPN ()) == 0) 
 						    {				
 							    gs.cMAPHP2 (gs.rDGMAPN (),1);
 							    Invoke ("GODR" , 2.5f);
+							    SE.playSE(16,transform.position.x);
+							    gs.setSyoku (-7);
 						    }
 					        }
-							SE.playSE(16,transform.position.x);
-						    gs.setSyoku (-7);
 							icon.IconGeY (0f);
 							icon.IconD ();
 							gs.costD ();
@@ -2701,11 +2706,11 @@ public class mainS : MonoBehaviour
 					hs.setEnHousSu (-10, -92.8f);
 					hs.setEnHousSu (-11, -94.72f);
 					setBioSOU1 (-160);
-					hs.setEnHousSudaB (-13, -104.96f);
+					hs.setEnHousSudaB (-12, -104.96f);
 					setBioSOU1 (-170);
-					hs.setEnHousSudaA (-14, -110.08f);
+					hs.setEnHousSudaA (-13, -110.08f);
 					setBioSOU1 (-180);
-					hs.setEnHousSudaB (-15, -115.2f);
+					hs.setEnHousSudaB (-14, -115.2f);
 					gs.setEnRLineMAX (15);
 					gs.setEnLLineMAX (14);
 

@@ -21,6 +21,10 @@ public class CombatTests : Run
         Assert.Equal("ime19", Sprite(bar));
         Assert.True(Count("SuU(Clone)") > 0);                // the alert
         gs.setEnHP(1, 1);
+        house.GetComponent<EnHous>().getDame();                // two hits in one frame: the bar stops at 0
+        house.GetComponent<EnHous>().getDame();
+        Type("wait 1");
+        Assert.Empty(Player.errors);
         Assert.True(Until(() => { Type("press E"); return house.layer == LayerMask.NameToLayer("OBWAIT"); }, 60));
         Assert.Equal(3, gs.rEnemylevel());
         Assert.Equal(2, gs.rEnRLine());

@@ -52,6 +52,9 @@ public class HelperTests : Run
         Assert.True(Until(() => gs.rFScount() == 2, 10));
         Type("wait 1");
         Assert.NotNull(GameObject.Find("FSICON2"));
+        gs.setZinzai(1);
+        Type("hold W 45");                                     // a lit beacon takes nothing
+        Assert.Equal(new[] { 5, 2 }, new[] { gs.rMokuzai(), gs.rZinzai() });
         gs.goSuU(10f);
         gs.goSuU(11f);
         Type("press F");
@@ -63,6 +66,8 @@ public class HelperTests : Run
         Assert.Equal(0, gs.rFSs());
         Assert.True(Until(() => Count("ArU(Clone)") == 2, 10));  // the capsules land as archers
         Assert.Equal(1, Count("FSKsU(Clone)"));
+        gs.saveChara();                                        // the knight has its own slot, kept in a save
+        Assert.Contains(7, ES3.Load<int[]>("saveCharaN"));
     }
 
     [Fact]
@@ -87,6 +92,9 @@ public class HelperTests : Run
         Assert.Equal(3, gs.rSyoku());
         Assert.Equal(0, Count("DnU(Clone)"));
         Assert.True(Until(() => Count("DnU(Clone)") == 1, 4));
+        gs.setSyoku(7);
+        Type("hold W 45");                                     // no second helper, and no food taken
+        Assert.Equal(10, gs.rSyoku());
         var helper = First("DnU(Clone)");
         Type("press T");                                       // the left sortie sends it outward
         gs.goSuU(helper.transform.position.x - 8);
@@ -111,5 +119,10 @@ public class HelperTests : Run
         var zc = zs.transform.Find("ZC").gameObject;
         Type("press E");                                       // arrows, bombs or a dash
         Assert.True(Until(() => Count("Arrow(Clone)") + Count("ZSBoll(Clone)") > 0 || zc.layer == LayerMask.NameToLayer("PC"), 3));
+        Assert.True(Until(() => { Type("press E"); return zc.layer == LayerMask.NameToLayer("PC"); }, 60));
+        float ahead = zs.transform.position.x + zs.transform.localScale.x * 1.5f;
+        gs.goSuU(ahead);
+        gs.goSuU(ahead + zs.transform.localScale.x);
+        Assert.True(Until(() => Count("SuU(Clone)") == 0, 2));  // the dash hurts the slimes
     }
 }

@@ -43,6 +43,8 @@ public class StageTests : Run
         Assert.Equal(stage, tgs.rNowStage());
         Assert.Equal(rightMax, gs.rEnRLineMAX());
         Assert.Equal(leftMax, gs.rEnLLineMAX());
+        Assert.All(Enumerable.Range(1, leftMax), i => Assert.True(gs.rEnHP(-i) > 0));  // a house for each step of the line
+        Assert.All(Enumerable.Range(1, rightMax), i => Assert.True(gs.rEnHP(i) > 0));
         Assert.Contains(Player.objects, g => g.name.StartsWith("EnHous") && g.transform.position.x > 0);
         Assert.Contains(Player.objects, g => g.name.StartsWith("EnHous") && g.transform.position.x < 0);
         Type("wait 60");
@@ -65,6 +67,9 @@ public class StageTests : Run
         Assert.True(Until(() => Bgm(4).isPlaying, 30));
         Assert.False(Bgm(1).isPlaying);
         Assert.True(Until(() => gs.rDaytime() == 0, 310));
+        pinX = pin.localPosition.x;
+        Type("wait 600");
+        Assert.True(pin.localPosition.x > pinX);                // the pin goes on through dawn
         Assert.True(Until(() => gs.rDaytime() == 1, 35));
         Assert.Equal("2day", Text("Days"));
         Assert.Equal(2, gs.rEnemylevel());
