@@ -92,7 +92,6 @@ public static class Host
             "SB" when owner == "BBs" => "BBall",
             "SB" when owner == "ZSS" => "ZSBoll",
             "SB" => "SBall",
-            "Kisi" when owner == "FS" => "FSKsU",
             "Ar" => "FSArS",
             "Bom" => "BOMs",
             _ => field,
