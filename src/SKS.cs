@@ -80,6 +80,7 @@ public class SKS : MonoBehaviour
 
             if (Twait >= 1.0f)
             {
+                gs.DDD(uN);
                 Destroy(this.gameObject);
             }
         }

@@ -12,7 +12,13 @@ public class SaveTests : Run
         Type("hold A 30", "wait 30", "press W", "hold W 200", "hold D 250", "wait 30", "press W", "hold W 40", "wait 30");
         Assert.Equal(3, Count("RoU(Clone)"));
         Assert.Equal(1, Count("Saku(Clone)"));
-        int food = gs.rSyoku();
+        gs.goTateU(-3f);                                       // a shield unit that falls before Q
+        Type("wait 1");
+        var shield = First("TateU(Clone)").GetComponent<KonoS>();
+        Assert.True(Until(() => { shield.getDame(); return Count("TateU(Clone)") == 0; }, 5));
+        for (int i = 0; i < 3; i++) gs.goSuU(First("Saku(Clone)").transform.position.x);  // slimes touching the fence at the resume
+        Type("wait 1");
+        int food = gs.rSyoku(), people = gs.rZinzai() + Count("MuU(Clone)");
         float x = PlayerX;
         Type("press Q", "wait 1");
         Assert.True(Application.quit);
@@ -20,12 +26,14 @@ public class SaveTests : Run
 
         Host.Boot();
         Type("wait 2");
+        Assert.Empty(Player.errors);
         Assert.Equal("Games", Player.activeScene);
         Assert.Equal(1, tgs.rNowStage());
-        Assert.Equal(0, gs.rZinzai());
+        Assert.Equal(people, gs.rZinzai() + Count("MuU(Clone)"));
         Assert.Equal(food, gs.rSyoku());
         Assert.Equal(3, Count("RoU(Clone)"));
         Assert.Equal(1, Count("Saku(Clone)"));
+        Assert.Equal(0, Count("TateU(Clone)"));
         Assert.Equal(x, PlayerX, 1);
     }
 

@@ -13,7 +13,6 @@ public class StageTests : Run
         ES3.Save("savestaC", new[] { 0, 1, 1, 1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 });
         ES3.Save("saveToto", 2);
         Host.Boot();
-        Type("wait 5");
         Assert.Equal("Title", Player.activeScene);
     }
 
@@ -36,7 +35,8 @@ public class StageTests : Run
     public void TheSelectScreenStartsEachStageWithItsLayout(string button, int stage, int rightMax, int leftMax)
     {
         SelectScreen();
-        Type("click " + button);
+        Type("click " + button);                               // the first typed line
+        Assert.Empty(Player.errors);
         Assert.Equal("MAPLoading", Player.activeScene);
         Type("wait 5");
         Assert.Equal("Games", Player.activeScene);
