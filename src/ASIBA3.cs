@@ -55,26 +55,30 @@ public class ASIBA3 : MonoBehaviour
                     case (3):
                         JobMAX = 3;
                         HPMAX = 90;
-                        // The tile is always given 2 worker slots, while JobMAX can be 3 or 4, so
-                        // Ro can be positive even when the map reports no free slots.
-                        gs.cMAPASIBA2(1, 2);
+                        // The tile gets one worker slot for each of JobMAX, so Ro is 0 until a
+                        // worker takes one.
+                        gs.cMAPASIBA2(1, 3);
                         gs.setASIBAno2(1, 203);
+                        gs.pASIBARo();
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
                     case (4):
                         JobMAX = 3;
                         HPMAX = 120;
-                        gs.cMAPASIBA2(1, 2);
+                        gs.cMAPASIBA2(1, 3);
                         gs.setASIBAno2(1, 204);
+                        gs.pASIBARo();
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
                     case (5):
                         JobMAX = 4;
                         HPMAX = 180;
-                        gs.cMAPASIBA2(1, 2);
+                        gs.cMAPASIBA2(1, 4);
                         gs.setASIBAno2(1, 205);
+                        gs.pASIBARo();
+                        gs.pASIBARo();
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;

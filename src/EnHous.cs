@@ -80,9 +80,8 @@ public class EnHous : MonoBehaviour
 			if(gs.rToto()==0){
 				gs.setEnHP(housX,MaxHP);
 			}
-			// Bar fill for 13 of 20 HP is ceil(20*13/20) = 13. The division is integer, so at 7 of
-			// 30 HP it gives 140/30 = 4 and CeilToInt has nothing left to round.
-			com.setHPge(Mathf.CeilToInt(20*gs.rEnHP(housX)/MaxHP));
+			// Bar fill for 13 of 20 HP is ceil(20*13/20) = 13; at 7 of 30 HP it rounds 140/30 up to 5.
+			com.setHPge(Mathf.CeilToInt(20f*gs.rEnHP(housX)/MaxHP));
 			setnew=2;
 			// The spawn offset points toward the centre, except for a type-4 house on the right,
 			// whose offset is positive, like its bar offset.
@@ -284,7 +283,7 @@ public class EnHous : MonoBehaviour
 			if(Dame>=1){
 				mode=1;
 				gs.setEnHP(housX, gs.rEnHP(housX)-Dame);
-				com.setHPge(Mathf.CeilToInt(20*Mathf.Max(gs.rEnHP(housX), 0)/MaxHP));
+				com.setHPge(Mathf.CeilToInt(20f*Mathf.Max(gs.rEnHP(housX), 0)/MaxHP));
 				Dame=0;
 				// When HP reaches zero, setnew 3 ends all further Update logic for this house.
 				if(gs.rEnHP(housX)<=0){

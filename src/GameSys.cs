@@ -1830,44 +1830,38 @@ public class GameSys : MonoBehaviour
 
                             if (k == 0)
                             {
-                                // Each loaded FS tile increments FScount on top of the value
-                                // already restored from "saveFScount". A save with one FS tile
-                                // therefore loads with one more than was stored.
+                                // The first loaded FS tile of a fortress completes its capture:
+                                // FScount goes up by one on top of the value restored from
+                                // "saveFScount", as the fortress itself does when it rises.
                                 FScount++;
                                 FSon = 1;
                                 tgs.setFSon(1);
 
-                                // Clears the eight tiles from j-4 to j+3 around the loaded FS
-                                // tile, using the negated index. MAPd writes MAPdeta[a] directly,
-                                // so any negative index here throws IndexOutOfRangeException. Only
-                                // j = 0 gives valid indices on this side, and even then j-4 is
-                                // negative.
-                                MAPd(j * -1 - 4, 0);
-                                MAPd(j * -1 - 3, 0);
-                                MAPd(j * -1 - 2, 0);
-                                MAPd(j * -1 - 1, 0);
-                                MAPd(j * -1, 0);
-                                MAPd(j * -1 + 1, 0);
-                                MAPd(j * -1 + 2, 0);
-                                MAPd(j * -1 + 3, 0);
+                                // Clears the fortress's eight tiles, j to j+7, in the loaded map
+                                // that the final swap keeps, so the tiles after j do not count it
+                                // again. The left map is indexed by the positive distance j.
+                                memoMAPdeta[j] = 0;
+                                memoMAPdeta[j + 1] = 0;
+                                memoMAPdeta[j + 2] = 0;
+                                memoMAPdeta[j + 3] = 0;
+                                memoMAPdeta[j + 4] = 0;
+                                memoMAPdeta[j + 5] = 0;
+                                memoMAPdeta[j + 6] = 0;
+                                memoMAPdeta[j + 7] = 0;
                             }
                             else
                             {
                                 FScount++;
                                 FSon = 1;
                                 tgs.setFSon(1);
-                                // Clears tiles j-4 to j+3 on the right side. For j < 4 the lower
-                                // indices go negative, and for j > 196 the upper ones pass 199;
-                                // either case throws. These writes go to the pre-load array, which
-                                // the final swap then discards.
-                                MAPd2(j - 4, 0);
-                                MAPd2(j - 3, 0);
-                                MAPd2(j - 2, 0);
-                                MAPd2(j - 1, 0);
-                                MAPd2(j, 0);
-                                MAPd2(j + 1, 0);
-                                MAPd2(j + 2, 0);
-                                MAPd2(j + 3, 0);
+                                memoMAPdeta2[j] = 0;
+                                memoMAPdeta2[j + 1] = 0;
+                                memoMAPdeta2[j + 2] = 0;
+                                memoMAPdeta2[j + 3] = 0;
+                                memoMAPdeta2[j + 4] = 0;
+                                memoMAPdeta2[j + 5] = 0;
+                                memoMAPdeta2[j + 6] = 0;
+                                memoMAPdeta2[j + 7] = 0;
                             }
                             break;
                         case 100:

@@ -100,8 +100,9 @@ public class KABE1 : MonoBehaviour
                         for (int i = -1 * MAPN - 1; i > 0; i--)
                         {
                             // Types 3 and 5 overwrite every slot inward with 12 or 13 whatever it
-                            // held, stopping after a slot reads 1; KABEb watches for these codes.
-                            gs.cMAPKabe(i, 12);
+                            // held, stopping at the first slot that reads 1, which keeps its 1;
+                            // KABEb watches for these codes.
+                            if (gs.rMAPKabe(i) != 1) gs.cMAPKabe(i, 12);
 
                             if (gs.rMAPKabe(i) == 1)
                             {
@@ -113,7 +114,7 @@ public class KABE1 : MonoBehaviour
                     {
                         for (int i = MAPN - 1; i > 0; i--)
                         {
-                            gs.cMAPKabe2(i, 12);
+                            if (gs.rMAPKabe2(i) != 1) gs.cMAPKabe2(i, 12);
 
                             if (gs.rMAPKabe2(i) == 1)
                             {
@@ -133,7 +134,7 @@ public class KABE1 : MonoBehaviour
                     {
                         for (int i = -1 * MAPN - 1; i > 0; i--)
                         {
-                            gs.cMAPKabe(i, 13);
+                            if (gs.rMAPKabe(i) != 1) gs.cMAPKabe(i, 13);
 
                             if (gs.rMAPKabe(i) == 1)
                             {
@@ -145,7 +146,7 @@ public class KABE1 : MonoBehaviour
                     {
                         for (int i = MAPN - 1; i > 0; i--)
                         {
-                            gs.cMAPKabe2(i, 13);
+                            if (gs.rMAPKabe2(i) != 1) gs.cMAPKabe2(i, 13);
 
                             if (gs.rMAPKabe2(i) == 1)
                             {
@@ -201,9 +202,8 @@ public class KABE1 : MonoBehaviour
                 gs.cMAPHP2(MAPN, p);
             }
 
-            // Integer division runs before CeilToInt, so the bar rounds down: 20*7/20 gives 7,
-            // 20*5/30 gives 3.
-            com.setHPge(Mathf.CeilToInt((20 * p) / HP));
+            // The bar rounds up, so a standing wall never shows empty: 20*5/30 gives 4.
+            com.setHPge(Mathf.CeilToInt((20f * p) / HP));
             if (p == 0)
             {
                 SR.sprite = S2;
@@ -311,7 +311,7 @@ public class KABE1 : MonoBehaviour
         {
             gs.cMAPHP2(MAPN, p);
         }
-        p = Mathf.CeilToInt((20 * p) / HP);
+        p = Mathf.CeilToInt((20f * p) / HP);
         com.setHPge(p);
         if (p == 0)
         {

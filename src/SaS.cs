@@ -37,8 +37,8 @@ public class SaS : MonoBehaviour
     {
         if (setnew == 1)
         {
-            // Damage removes the crop and clears its slot; the rest of this frame still runs
-            // because Destroy waits until the end of the frame.
+            // Damage removes the crop and clears its slot, and the rest of this frame is skipped
+            // so that the cleared slot stays clear.
             if (Dame == 1)
             {
                 if (MAPN < 0)
@@ -52,7 +52,7 @@ public class SaS : MonoBehaviour
                     gs.cMAPHP2(MAPN, 0);
                 }
                 Destroy(gameObject);
-
+                return;
             }
 
             waittime += Time.deltaTime;

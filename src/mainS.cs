@@ -1673,8 +1673,10 @@ public class mainS : MonoBehaviour
 						SE.playSE (26, 9999);
 						break;
 					case 18:
-					    // This only toggles between the two code-18 choices. The cursor offsets
-					    // must match those used when the tile was entered.
+					    // This only toggles between the two code-18 choices, which are offered from
+					    // base level 4. The cursor offsets must match those used when the tile was
+					    // entered.
+					    if (gs.rKLevel () >= 4) {
 					    if (opt == 1) {
 							opt = 2;
 							if (z.x < 0) {
@@ -1697,6 +1699,7 @@ public class mainS : MonoBehaviour
 						}
 						}
 						SE.playSE(26,9999);
+					    }
 						break;
 					case 21:
 					    if (gs.rKLevel () >= 4) {

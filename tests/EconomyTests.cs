@@ -39,6 +39,13 @@ public class EconomyTests : Run
         Assert.True(Until(() => Count("Kabe(Clone)") == 1, 60));
         Assert.Equal(11, gs.rMAPd2(10));
         Assert.Equal(0, Count("ASIBA(Clone)"));
+        var hs = Find<HaiSys>("HaiSys");
+        hs.setKabe3(20, 13.12f);                               // stronger walls further out stop at its mark
+        hs.setKabe5(30, 19.52f);
+        Type("wait 2");
+        Assert.Equal(1, gs.rMAPKabe2(10));
+        Assert.Equal(13, gs.rMAPKabe2(11));
+        Assert.Equal(11, gs.rMAPKabe2(9));
     }
 
     [Fact]
@@ -129,5 +136,20 @@ public class EconomyTests : Run
         Assert.Equal(0, gs.rMokuzai());
         Assert.True(Until(() => gs.rKLevel() == 2, 90));
         Assert.Equal(1, Count("Kyoten2(Clone)"));
+    }
+
+    [Theory]
+    [InlineData(2)]
+    [InlineData(4)]
+    public void ALaterBaseKitWaitsForItsWorkers(int level)
+    {
+        StartStage1();
+        gs.setKLevel(level);
+        gs.setMokuzai(10);
+        gs.setSekizai(15);
+        Walk(1.6f);
+        Type("hold W 45", "wait 240");
+        Assert.Equal(1, Count("ASIBA3(Clone)"));
+        Assert.Equal(0, gs.rMAPHP(0));                         // no worker, no progress
     }
 }

@@ -38,6 +38,32 @@ public class SaveTests : Run
     }
 
     [Fact]
+    public void AResumeFinishesAFortressCaptureOnceAndKeepsAWornWall()
+    {
+        StartStage1();
+        for (int i = 0; i < 8; i++)                            // a fortress on each side, mid-capture
+        {
+            gs.MAPd(20 + i, 33);
+            gs.MAPd2(102 + i, 33);
+        }
+        gs.MAPd2(10, 12);                                      // a wall with 1 of its 30 HP
+        gs.cMAPHP2(10, 1);
+        int count = gs.rFScount();
+        Type("press Q", "wait 1");
+        Host.Boot();
+        Type("wait 2");
+        Assert.Empty(Player.errors);
+        Assert.Equal(count + 2, gs.rFScount());
+        Assert.Equal(0, gs.rMAPd(27));
+        Assert.Equal(0, gs.rMAPd2(109));
+        Assert.Equal(LayerMask.NameToLayer("Wall"), First("Kabe2(Clone)").layer);
+        Type("press Q", "wait 1");
+        Host.Boot();
+        Type("wait 2");
+        Assert.Equal(count + 2, gs.rFScount());
+    }
+
+    [Fact]
     public void AFinishedStageBringsTheNextStartToTheSelectScreen()
     {
         StartStage1();
