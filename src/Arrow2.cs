@@ -23,7 +23,8 @@ public class Arrow2 : MonoBehaviour
             //変化量求める
             Vector3 velocity = transform.position - beforePosition;
             //向きを合わせる
-            transform.rotation = Quaternion.LookRotation(velocity);
+            // Turns about z in the play plane so that the head leads; a mirrored arrow's head is on -x.
+            transform.rotation = Quaternion.FromToRotation(Vector3.right, velocity * transform.localScale.x);
         }
 
         // Recorded after use so the next frame's delta is one frame of movement.

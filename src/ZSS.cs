@@ -72,6 +72,9 @@ public class ZSS : MonoBehaviour
                             break;
                         case 3:
                             anime.SetTrigger("ZS3r");
+                            // A charge cut short puts the hit child back as its end does.
+                            zc.gameObject.layer = LayerMask.NameToLayer("FreeU");
+                            anime.SetBool("ZS3a", false);
                             break;
                     }
 
@@ -319,8 +322,8 @@ public class ZSS : MonoBehaviour
                             ActS = 2;
                             anime.SetBool("ZS3a", true);
                             // While charging, the hit child ZC is moved to the "PC" layer, and it
-                            // goes back to "FreeU" when the charge ends. Any exit from ActS 2 that
-                            // skips that line leaves the layer changed.
+                            // goes back to "FreeU" when the charge ends or is cut short by the walk
+                            // to the map slot.
                             zc.gameObject.layer = LayerMask.NameToLayer("PC");
                         }
                         else if (ActS == 2)
@@ -394,6 +397,9 @@ public class ZSS : MonoBehaviour
                                 zc.gameObject.layer = LayerMask.NameToLayer("FreeU");
                                 ActS = 3;
                                 waittime2 = 0f;
+                                // A hit still counting down is dropped with the charge.
+                                waittime3 = 0f;
+                                AITE = null;
                                 anime.SetBool("ZS3a", false);
                             }
                         }

@@ -120,6 +120,13 @@ public class CombatTests : Run
         gs.goSuU(22f);
         Assert.True(Until(() => Count("Meteo(Clone)") > 0, 20));
         Assert.True(Until(() => Count("SuU(Clone)") == 0, 20));
+        hs.setYAGURA3(-20, -12.8f);
+        gs.goSuU(-16f);
+        Assert.True(Until(() => Count("Arrow2(Clone)") > 0, 20));
+        Type("wait 3");
+        var arrow = First("Arrow2(Clone)").transform;             // turned in the plane, head first
+        Assert.Equal(0f, arrow.right.z, 3);
+        Assert.True(arrow.right.x * arrow.localScale.x * arrow.GetComponent<Rigidbody2D>().velocity.x > 0);
     }
 
     [Fact]
