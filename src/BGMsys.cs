@@ -150,9 +150,11 @@ public class BGMsys : MonoBehaviour
                 Twait += Time.deltaTime;
 
 
-                // Fades linearly from 0.4 to 0 over 5 seconds, e.g. at Twait 2.5 the volume is
-                // 0.2; clamped so later frames never go negative.
-                float aa = 0.4f - Twait * (0.4f / 5);
+                // Fades linearly from the day track's volume (0.6 on stages 1, 2 and 7, else 0.4) to
+                // 0 over 5 seconds, e.g. at Twait 2.5 the volume is half; clamped so later frames
+                // never go negative.
+                float v = (tgs.rNowStage() == 1 || tgs.rNowStage() == 2 || tgs.rNowStage() == 7) ? 0.6f : 0.4f;
+                float aa = v - Twait * (v / 5);
                 if (aa < 0) { aa = 0; }
                 switch (tgs.rNowStage())
                 {
