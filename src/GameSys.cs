@@ -1840,28 +1840,20 @@ public class GameSys : MonoBehaviour
                                 // Clears the fortress's eight tiles, j to j+7, in the loaded map
                                 // that the final swap keeps, so the tiles after j do not count it
                                 // again. The left map is indexed by the positive distance j.
-                                memoMAPdeta[j] = 0;
-                                memoMAPdeta[j + 1] = 0;
-                                memoMAPdeta[j + 2] = 0;
-                                memoMAPdeta[j + 3] = 0;
-                                memoMAPdeta[j + 4] = 0;
-                                memoMAPdeta[j + 5] = 0;
-                                memoMAPdeta[j + 6] = 0;
-                                memoMAPdeta[j + 7] = 0;
+                                for (int f = 0; f < 8; f++)
+                                {
+                                    memoMAPdeta[j + f] = 0;
+                                }
                             }
                             else
                             {
                                 FScount++;
                                 FSon = 1;
                                 tgs.setFSon(1);
-                                memoMAPdeta2[j] = 0;
-                                memoMAPdeta2[j + 1] = 0;
-                                memoMAPdeta2[j + 2] = 0;
-                                memoMAPdeta2[j + 3] = 0;
-                                memoMAPdeta2[j + 4] = 0;
-                                memoMAPdeta2[j + 5] = 0;
-                                memoMAPdeta2[j + 6] = 0;
-                                memoMAPdeta2[j + 7] = 0;
+                                for (int f = 0; f < 8; f++)
+                                {
+                                    memoMAPdeta2[j + f] = 0;
+                                }
                             }
                             break;
                         case 100:
