@@ -99,7 +99,7 @@ public class ArS : MonoBehaviour
                 }
                 
                 gs.goMuU(transform.position.x);
-                gs.DDD(uN);
+                gs.freeChara(uN);
                 Destroy(this.gameObject);
             }
         }
@@ -348,7 +348,7 @@ public class ArS : MonoBehaviour
                             {
                                 gs.cMAPYAGURA2(MOKU, gs.rMAPYAGURA2(MOKU) - 1);
                             }
-                            gs.DDD(uN);
+                            gs.freeChara(uN);
                             Destroy(this.gameObject);
 
                         }

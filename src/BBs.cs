@@ -51,8 +51,8 @@ public class BBs : MonoBehaviour
             gs.setStaStar(3);
         }
 
-        // Any hit starts a 0.3 s fade, which cannot be cancelled, and then calls DDD and destroys
-        // the unit. Dame is never reset.
+        // Any hit starts a 0.3 s fade, which cannot be cancelled, and then calls freeChara and
+        // destroys the unit. Dame is never reset.
         if (Dame != 0)
         {
             Twait += Time.deltaTime;
@@ -67,7 +67,7 @@ public class BBs : MonoBehaviour
 
             if (Twait >= 0.3f)
             {
-                gs.DDD(uN);
+                gs.freeChara(uN);
                 Destroy(this.gameObject);
             }
         }

@@ -56,9 +56,9 @@ public class BSS : MonoBehaviour
                 gs.goSuU(transform.position.x);
                 gs.goSuU(transform.position.x);
                 gs.goSuU(transform.position.x);
-                // The HP slot is reset before DDD so that the index can be reused from zero.
+                // The HP slot is reset before freeChara so that the index can be reused from zero.
                 gs.setHP(uN, 0);
-                gs.DDD(uN);
+                gs.freeChara(uN);
                 Destroy(this.gameObject);
             }
             Dame = 0;

@@ -42,10 +42,7 @@ public class BackTime : MonoBehaviour
         t1 = GameObject.Find("Days").GetComponent<Text>();
         t1.text = gs.rDays().ToString() + "day";
 
-        int aa;
-
-        aa = gs.rDaytime();
-        switch (aa)
+        switch (gs.rDaytime())
         {
             case 0:
                 SR.sprite = S1;
@@ -88,9 +85,7 @@ public class BackTime : MonoBehaviour
         if (waittime > nexttime)
         {
 
-            int aa;
-            aa = gs.rDaytime();
-            switch (aa)
+            switch (gs.rDaytime())
             {
                 case 0://日中から夕方に(30秒)
                     // SR2 shows the new sprite underneath while SR fades out over it, giving the
@@ -142,8 +137,7 @@ public class BackTime : MonoBehaviour
 
             if (Twait >= 5)
             {
-                int day = gs.rDaytime();
-                switch (day)
+                switch (gs.rDaytime())
                 {
                     case 0:
                         SR.sprite = S1;

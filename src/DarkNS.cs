@@ -68,8 +68,9 @@ public class DarkNS : MonoBehaviour
                 {
                     gs.cMAPHP2(gs.rDGMAPN(), 3);
                 }
-                // gs.DDD is passed this unit's slot number just before the object is destroyed.
-                gs.DDD(uN);
+                // gs.freeChara is passed this unit's slot number just before the object is
+                // destroyed.
+                gs.freeChara(uN);
                 Destroy(this.gameObject);
             }
         }

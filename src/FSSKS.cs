@@ -81,7 +81,7 @@ public class FSSKS : MonoBehaviour
             SR.color = c;
             if (Twait >= 1f)
             {
-                gs.DDD(uN);
+                gs.freeChara(uN);
                 Destroy(this.gameObject);
             }
         }

@@ -339,7 +339,7 @@ public class GameSys : MonoBehaviour
             return UniZ;
         }
 
-        public void CameX(float a)
+        public void setCameX(float a)
         {
             cameX = a;
         }
@@ -920,7 +920,7 @@ public class GameSys : MonoBehaviour
         /// Frees a unit slot so chaNnext can reuse it. It does not touch charaRL, charaHP or the
         /// RAr, LAr, RKo, LKo counters, so callers adjust those themselves.
         /// </summary>
-        public void DDD(int a)
+        public void freeChara(int a)
         {
           chara[a] = null;
           charaN[a] = 0;
@@ -947,7 +947,7 @@ public class GameSys : MonoBehaviour
         {
             // Every spawner fills slot chaN, so chaN must point at a free slot on entry. chaNnext
             // runs last to restore that. Each one passes the slot index to the unit script via
-            // setS, which the unit uses to report back through DDD, setHP and rHP.
+            // setS, which the unit uses to report back through freeChara, setHP and rHP.
             chara[chaN] = Instantiate(RoU);
             chara[chaN].transform.position = new Vector3(a, 0f, 0f);
             charaN[chaN] = 1;
@@ -1041,10 +1041,9 @@ public class GameSys : MonoBehaviour
             chara[chaN].transform.position = new Vector3(a, 0f, 0f);
             charaN[chaN] = 4;
             chara[chaN].GetComponent<KenS>().setS(chaN);
-            // Random.Range with int bounds excludes the upper bound, so num is 1 or 2 and each
+            // Random.Range with int bounds excludes the upper bound, so the roll is 1 or 2 and each
             // side has an even chance.
-            int num = Random.Range(1, 3);
-            switch (num)
+            switch (Random.Range(1, 3))
             {
                 case 1:
                     charaRL[chaN] = 1;
@@ -1211,8 +1210,7 @@ public class GameSys : MonoBehaviour
     /// </summary>
     public void goFS(float a)
     {
-        GameObject gameObject = Instantiate(Fs);
-        gameObject.transform.position = new Vector3(a, 6f, 0f);
+        Instantiate(Fs).transform.position = new Vector3(a, 6f, 0f);
 
 
     }
@@ -1226,7 +1224,7 @@ public class GameSys : MonoBehaviour
     public void loadCharaN(int[] a)
         {
                 // Takes ownership of the passed array. The caller's array becomes the live slot
-                // table, and later writes by DDD and the spawners change it.
+                // table, and later writes by freeChara and the spawners change it.
                 charaN = a;
 
                 // Existing entries in chara are overwritten without being destroyed, so this
@@ -1515,9 +1513,8 @@ public class GameSys : MonoBehaviour
 
             // Base-level visuals are re-applied only for levels 2 to 5. Level 1 or any other value
             // leaves HaiSys untouched.
-            int num;
-            int num2 = KLevel;
-            switch (num2)
+            int code;
+            switch (KLevel)
             {
                 case 2:
                     hs.setKyoten2();
@@ -1539,14 +1536,14 @@ public class GameSys : MonoBehaviour
             {
                 if (MAPKabe[i] > 10)
                 {
-                    hs.setBKabe1(-0.64f * (float)i);
+                    hs.setBKabe1(-0.64f * i);
                 }
                 if (MAPKabe2[i] > 10)
                 {
-                    hs.setBKabe1(0.64f * (float)i);
+                    hs.setBKabe1(0.64f * i);
                 }
             }
-            num = 0;
+            code = 0;
             // Walks each tile index once per side. k == 0 is the left side (negated index,
             // negative x) and k == 1 is the right side. Tile centres sit at ±(0.64 * j + 0.32), so
             // j = 3 on the left gives index -3 and x = -2.24.
@@ -1556,25 +1553,25 @@ public class GameSys : MonoBehaviour
                 {
                     if (k == 0)
                     {
-                        num = memoMAPdeta[j];
+                        code = memoMAPdeta[j];
                     }
                     else
                     {
-                        num = memoMAPdeta2[j];
+                        code = memoMAPdeta2[j];
                     }
 
-                    switch (num)
+                    switch (code)
                     {
                         case 4:
                             if (k == 0)
                             {
                                 // The negated index tells HaiSys which side the object is on. The
                                 // x offset of 0.32 centres it within the tile.
-                                hs.setUEKI(j * -1, (float)j * -0.64f - 0.32f);
+                                hs.setUEKI(j * -1, j * -0.64f - 0.32f);
                             }
                             else
                             {
-                                hs.setUEKI(j, (float)j * 0.64f + 0.32f);
+                                hs.setUEKI(j, j * 0.64f + 0.32f);
                             }
                             break;
                         case 5:
@@ -1585,32 +1582,32 @@ public class GameSys : MonoBehaviour
                                 // still holds one.
                                 if (MAPdeta[j] != 5)
                                 {
-                                    hs.setUEKImap(j * -1, (float)j * -0.64f - 0.32f);
+                                    hs.setUEKImap(j * -1, j * -0.64f - 0.32f);
                                 }
                             }
                             else if (MAPdeta2[j] != 5)
                             {
-                                hs.setUEKImap(j, (float)j * 0.64f + 0.32f);
+                                hs.setUEKImap(j, j * 0.64f + 0.32f);
                             }
                             break;
                         case 6:
                             if (k == 0)
                             {
-                                hs.setSAKUMOTU(j * -1, (float)j * -0.64f - 0.32f);
+                                hs.setSAKUMOTU(j * -1, j * -0.64f - 0.32f);
                             }
                             else
                             {
-                                hs.setSAKUMOTU(j, (float)j * 0.64f + 0.32f);
+                                hs.setSAKUMOTU(j, j * 0.64f + 0.32f);
                             }
                             break;
                         case 7:
                             if (k == 0)
                             {
-                                hs.setSAKUMOTU(j * -1, (float)j * -0.64f - 0.32f);
+                                hs.setSAKUMOTU(j * -1, j * -0.64f - 0.32f);
                             }
                             else
                             {
-                                hs.setSAKUMOTU(j, (float)j * 0.64f + 0.32f);
+                                hs.setSAKUMOTU(j, j * 0.64f + 0.32f);
                             }
                             break;
                         // Values 8 and 9 are left alone here. Values that no case names, including
@@ -1625,205 +1622,205 @@ public class GameSys : MonoBehaviour
                                 // Towers, houses and similar structures are placed at the tile
                                 // edge, ±0.64 * j, without the half-tile offset that plants and
                                 // walls use.
-                                hs.setYAGURA1(j * -1, (float)j * -0.64f);
+                                hs.setYAGURA1(j * -1, j * -0.64f);
                             }
                             else
                             {
-                                hs.setYAGURA1(j, (float)j * 0.64f);
+                                hs.setYAGURA1(j, j * 0.64f);
                             }
                             break;
                         case 11:
                             if (k == 0)
                             {
-                                hs.loadKabe1(j * -1, (float)j * -0.64f - 0.32f);
+                                hs.loadKabe1(j * -1, j * -0.64f - 0.32f);
                             }
                             else
                             {
-                                hs.loadKabe1(j, (float)j * 0.64f + 0.32f);
+                                hs.loadKabe1(j, j * 0.64f + 0.32f);
                             }
                             break;
                         case 12:
                             if (k == 0)
                             {
-                                hs.loadKabe2(j * -1, (float)j * -0.64f - 0.32f);
+                                hs.loadKabe2(j * -1, j * -0.64f - 0.32f);
                             }
                             else
                             {
-                                hs.loadKabe2(j, (float)j * 0.64f + 0.32f);
+                                hs.loadKabe2(j, j * 0.64f + 0.32f);
                             }
                             break;
                         case 13:
                             if (k == 0)
                             {
-                                hs.loadKabe3(j * -1, (float)j * -0.64f - 0.32f);
+                                hs.loadKabe3(j * -1, j * -0.64f - 0.32f);
                             }
                             else
                             {
-                                hs.loadKabe3(j, (float)j * 0.64f + 0.32f);
+                                hs.loadKabe3(j, j * 0.64f + 0.32f);
                             }
                             break;
                         case 14:
                             if (k == 0)
                             {
-                                hs.loadKabe4(j * -1, (float)j * -0.64f - 0.32f);
+                                hs.loadKabe4(j * -1, j * -0.64f - 0.32f);
                             }
                             else
                             {
-                                hs.loadKabe4(j, (float)j * 0.64f + 0.32f);
+                                hs.loadKabe4(j, j * 0.64f + 0.32f);
                             }
                             break;
                         case 15:
                             if (k == 0)
                             {
-                                hs.loadKabe5(j * -1, (float)j * -0.64f - 0.32f);
+                                hs.loadKabe5(j * -1, j * -0.64f - 0.32f);
                             }
                             else
                             {
-                                hs.loadKabe5(j, (float)j * 0.64f + 0.32f);
+                                hs.loadKabe5(j, j * 0.64f + 0.32f);
                             }
                             break;
                         case 16:
                             if (k == 0)
                             {
-                                hs.setYAGURA1in(j * -1, (float)j * -0.64f);
+                                hs.setYAGURA1in(j * -1, j * -0.64f);
                             }
                             else
                             {
-                                hs.setYAGURA1in(j, (float)j * 0.64f);
+                                hs.setYAGURA1in(j, j * 0.64f);
                             }
                             break;
                         case 17:
                             if (k == 0)
                             {
-                                hs.setYAGURA2(j * -1, (float)j * -0.64f);
+                                hs.setYAGURA2(j * -1, j * -0.64f);
                             }
                             else
                             {
-                                hs.setYAGURA2(j, (float)j * 0.64f);
+                                hs.setYAGURA2(j, j * 0.64f);
                             }
                             break;
                         case 18:
                             if (k == 0)
                             {
-                                hs.setYAGURA3(j * -1, (float)j * -0.64f);
+                                hs.setYAGURA3(j * -1, j * -0.64f);
                             }
                             else
                             {
-                                hs.setYAGURA3(j, (float)j * 0.64f);
+                                hs.setYAGURA3(j, j * 0.64f);
                             }
                             break;
                         case 19:
                             if (k == 0)
                             {
-                                hs.setYAGURA4load(j * -1, (float)j * -0.64f);
+                                hs.setYAGURA4load(j * -1, j * -0.64f);
                             }
                             else
                             {
-                                hs.setYAGURA4load(j, (float)j * 0.64f);
+                                hs.setYAGURA4load(j, j * 0.64f);
                             }
                             break;
                         case 20:
                             if (k == 0)
                             {
-                                hs.setYAGURA5(j * -1, (float)j * -0.64f);
+                                hs.setYAGURA5(j * -1, j * -0.64f);
                             }
                             else
                             {
-                                hs.setYAGURA5(j, (float)j * 0.64f);
+                                hs.setYAGURA5(j, j * 0.64f);
                             }
                             break;
                         case 21:
                             if (k == 0)
                             {
-                                hs.setIE(j * -1, (float)j * -0.64f);
+                                hs.setIE(j * -1, j * -0.64f);
                             }
                             else
                             {
-                                hs.setIE(j, (float)j * 0.64f);
+                                hs.setIE(j, j * 0.64f);
                             }
                             break;
                         case 22:
                             if (k == 0)
                             {
-                                hs.setIE(j * -1, (float)j * -0.64f);
+                                hs.setIE(j * -1, j * -0.64f);
                             }
                             else
                             {
-                                hs.setIE(j, (float)j * 0.64f);
+                                hs.setIE(j, j * 0.64f);
                             }
                             break;
                         case 23:
                             if (k == 0)
                             {
-                                hs.setIEhai(j * -1, (float)j * -0.64f);
+                                hs.setIEhai(j * -1, j * -0.64f);
                             }
                             else
                             {
-                                hs.setIEhai(j, (float)j * 0.64f);
+                                hs.setIEhai(j, j * 0.64f);
                             }
                             break;
                         case 27:
                             if (k == 0)
                             {
-                                hs.setNIKU(j * -1, (float)j * -0.64f);
+                                hs.setNIKU(j * -1, j * -0.64f);
                             }
                             else
                             {
-                                hs.setNIKU(j, (float)j * 0.64f);
+                                hs.setNIKU(j, j * 0.64f);
                             }
                             break;
                         case 28:
                             if (k == 0)
                             {
-                                hs.setNIKUhai(j * -1, (float)j * -0.64f);
+                                hs.setNIKUhai(j * -1, j * -0.64f);
                             }
                             else
                             {
-                                hs.setNIKUhai(j, (float)j * 0.64f);
+                                hs.setNIKUhai(j, j * 0.64f);
                             }
                             break;
                         case 29:
 
                             if (k == 0)
                             {
-                                hs.setSAKA(j * -1, (float)j * -0.64f);
+                                hs.setSAKA(j * -1, j * -0.64f);
                             }
                             else
                             {
-                                hs.setSAKA(j, (float)j * 0.64f);
+                                hs.setSAKA(j, j * 0.64f);
                             }
                             break;
                         case 30:
 
                             if (k == 0)
                             {
-                                hs.setSAKAhai(j * -1, (float)j * -0.64f);
+                                hs.setSAKAhai(j * -1, j * -0.64f);
                             }
                             else
                             {
-                                hs.setSAKAhai(j, (float)j * 0.64f);
+                                hs.setSAKAhai(j, j * 0.64f);
                             }
                             break;
                         case 31:
 
                             if (k == 0)
                             {
-                                hs.setPAN(j * -1, (float)j * -0.64f);
+                                hs.setPAN(j * -1, j * -0.64f);
                             }
                             else
                             {
-                                hs.setPAN(j, (float)j * 0.64f);
+                                hs.setPAN(j, j * 0.64f);
                             }
                             break;
                         case 32:
 
                             if (k == 0)
                             {
-                                hs.setPANhai(j * -1, (float)j * -0.64f);
+                                hs.setPANhai(j * -1, j * -0.64f);
                             }
                             else
                             {
-                                hs.setPANhai(j, (float)j * 0.64f);
+                                hs.setPANhai(j, j * 0.64f);
                             }
                             break;
                         case 33:
@@ -1863,13 +1860,13 @@ public class GameSys : MonoBehaviour
                                 // by ASIBAno, not by the map value. Cases 5 and 8 re-count the
                                 // scaffold via cMAPASIBA and pASIBARo, because neither
                                 // MAPdetaASIBA nor ASIBARo is saved.
-                                num = ASIBAno[j];
-                                switch (num)
+                                code = ASIBAno[j];
+                                switch (code)
                                 {
                                     case 5:
                                         if (MAPdeta[j] != 5)
                                         {
-                                            hs.setUEKImap(j * -1, (float)j * -0.64f - 0.32f);
+                                            hs.setUEKImap(j * -1, j * -0.64f - 0.32f);
                                         }
                                         // cMAPASIBA adds rather than sets, so loading twice
                                         // without a reset doubles these counts.
@@ -1901,49 +1898,49 @@ public class GameSys : MonoBehaviour
                                         // setASIBA2's third argument is a variant number. Codes 10
                                         // and 17 to 21 give 1 to 6, and 27, 29 and 31 give 7, 8
                                         // and 9.
-                                        hs.setASIBA2(j * -1, (float)j * -0.64f - 0.32f, 1);
+                                        hs.setASIBA2(j * -1, j * -0.64f - 0.32f, 1);
                                         break;
                                     case 11:
                                         // Wall codes 11 to 15 on a scaffold give setKabe1 levels 1
                                         // to 5, while the map-level loadKabe1 to 5 handle bare
                                         // walls.
-                                        hs.setKabe1(j * -1, (float)j * -0.64f - 0.32f, 1);
+                                        hs.setKabe1(j * -1, j * -0.64f - 0.32f, 1);
                                         break;
                                     case 12:
-                                        hs.setKabe1(j * -1, (float)j * -0.64f - 0.32f, 2);
+                                        hs.setKabe1(j * -1, j * -0.64f - 0.32f, 2);
                                         break;
                                     case 13:
-                                        hs.setKabe1(j * -1, (float)j * -0.64f - 0.32f, 3);
+                                        hs.setKabe1(j * -1, j * -0.64f - 0.32f, 3);
                                         break;
                                     case 14:
-                                        hs.setKabe1(j * -1, (float)j * -0.64f - 0.32f, 4);
+                                        hs.setKabe1(j * -1, j * -0.64f - 0.32f, 4);
                                         break;
                                     case 15:
-                                        hs.setKabe1(j * -1, (float)j * -0.64f - 0.32f, 5);
+                                        hs.setKabe1(j * -1, j * -0.64f - 0.32f, 5);
                                         break;
                                     case 17:
-                                        hs.setASIBA2(j * -1, (float)j * -0.64f - 0.32f, 2);
+                                        hs.setASIBA2(j * -1, j * -0.64f - 0.32f, 2);
                                         break;
                                     case 18:
-                                        hs.setASIBA2(j * -1, (float)j * -0.64f - 0.32f, 3);
+                                        hs.setASIBA2(j * -1, j * -0.64f - 0.32f, 3);
                                         break;
                                     case 19:
-                                        hs.setASIBA2(j * -1, (float)j * -0.64f - 0.32f, 4);
+                                        hs.setASIBA2(j * -1, j * -0.64f - 0.32f, 4);
                                         break;
                                     case 20:
-                                        hs.setASIBA2(j * -1, (float)j * -0.64f - 0.32f, 5);
+                                        hs.setASIBA2(j * -1, j * -0.64f - 0.32f, 5);
                                         break;
                                     case 21:
-                                        hs.setASIBA2(j * -1, (float)j * -0.64f - 0.32f, 6);
+                                        hs.setASIBA2(j * -1, j * -0.64f - 0.32f, 6);
                                         break;
                                     case 27:
-                                        hs.setASIBA2(j * -1, (float)j * -0.64f - 0.32f, 7);
+                                        hs.setASIBA2(j * -1, j * -0.64f - 0.32f, 7);
                                         break;
                                     case 29:
-                                        hs.setASIBA2(j * -1, (float)j * -0.64f - 0.32f, 8);
+                                        hs.setASIBA2(j * -1, j * -0.64f - 0.32f, 8);
                                         break;
                                     case 31:
-                                        hs.setASIBA2(j * -1, (float)j * -0.64f - 0.32f, 9);
+                                        hs.setASIBA2(j * -1, j * -0.64f - 0.32f, 9);
                                         break;
                                     // setASIBA3 gets only a level, with no tile or side. A 202–205
                                     // value on several tiles calls it once for each.
@@ -1960,20 +1957,20 @@ public class GameSys : MonoBehaviour
                                         hs.setASIBA3(5);
                                         break;
                                     case 300:
-                                        hs.setASIBA4(j * -1, (float)j * -0.64f);
+                                        hs.setASIBA4(j * -1, j * -0.64f);
                                         break;
                                 }
                                 break;
                             }
                             else
                             {
-                                num = ASIBAno2[j];
-                                switch (num)
+                                code = ASIBAno2[j];
+                                switch (code)
                                 {
                                     case 5:
                                         if (MAPdeta2[j] != 5)
                                         {
-                                            hs.setUEKImap(j, (float)j * 0.64f + 0.32f);
+                                            hs.setUEKImap(j, j * 0.64f + 0.32f);
                                         }
                                         cMAPASIBA2(j, 1);
                                         pASIBARo();
@@ -1994,54 +1991,52 @@ public class GameSys : MonoBehaviour
                                     case 28:
                                     case 30:
 
-                                    {
                                         break;
-                                    }
                                     case 8:
                                         cMAPASIBA2(j, 1);
                                         pASIBARo();
                                         break;
                                     case 10:
-                                        hs.setASIBA2(j, (float)j * 0.64f + 0.32f, 1);
+                                        hs.setASIBA2(j, j * 0.64f + 0.32f, 1);
                                         break;
                                     case 11:
-                                        hs.setKabe1(j, (float)j * 0.64f + 0.32f, 1);
+                                        hs.setKabe1(j, j * 0.64f + 0.32f, 1);
                                         break;
                                     case 12:
-                                        hs.setKabe1(j, (float)j * 0.64f + 0.32f, 2);
+                                        hs.setKabe1(j, j * 0.64f + 0.32f, 2);
                                         break;
                                     case 13:
-                                        hs.setKabe1(j, (float)j * 0.64f + 0.32f, 3);
+                                        hs.setKabe1(j, j * 0.64f + 0.32f, 3);
                                         break;
                                     case 14:
-                                        hs.setKabe1(j, (float)j * 0.64f + 0.32f, 4);
+                                        hs.setKabe1(j, j * 0.64f + 0.32f, 4);
                                         break;
                                     case 15:
-                                        hs.setKabe1(j, (float)j * 0.64f + 0.32f, 5);
+                                        hs.setKabe1(j, j * 0.64f + 0.32f, 5);
                                         break;
                                     case 17:
-                                        hs.setASIBA2(j, (float)j * 0.64f + 0.32f, 2);
+                                        hs.setASIBA2(j, j * 0.64f + 0.32f, 2);
                                         break;
                                     case 18:
-                                        hs.setASIBA2(j, (float)j * 0.64f + 0.32f, 3);
+                                        hs.setASIBA2(j, j * 0.64f + 0.32f, 3);
                                         break;
                                     case 19:
-                                        hs.setASIBA2(j, (float)j * 0.64f + 0.32f, 4);
+                                        hs.setASIBA2(j, j * 0.64f + 0.32f, 4);
                                         break;
                                     case 20:
-                                        hs.setASIBA2(j, (float)j * 0.64f + 0.32f, 5);
+                                        hs.setASIBA2(j, j * 0.64f + 0.32f, 5);
                                         break;
                                     case 21:
-                                        hs.setASIBA2(j, (float)j * 0.64f + 0.32f, 6);
+                                        hs.setASIBA2(j, j * 0.64f + 0.32f, 6);
                                         break;
                                     case 27:
-                                        hs.setASIBA2(j, (float)j * 0.64f + 0.32f, 7);
+                                        hs.setASIBA2(j, j * 0.64f + 0.32f, 7);
                                         break;
                                     case 29:
-                                        hs.setASIBA2(j, (float)j * 0.64f + 0.32f, 8);
+                                        hs.setASIBA2(j, j * 0.64f + 0.32f, 8);
                                         break;
                                     case 31:
-                                        hs.setASIBA2(j, (float)j * 0.64f + 0.32f, 9);
+                                        hs.setASIBA2(j, j * 0.64f + 0.32f, 9);
                                         break;
                                     case 202:
                                         hs.setASIBA3(2);
@@ -2056,7 +2051,7 @@ public class GameSys : MonoBehaviour
                                         hs.setASIBA3(5);
                                         break;
                                     case 300:
-                                        hs.setASIBA4(j, (float)j * 0.64f);
+                                        hs.setASIBA4(j, j * 0.64f);
                                         break;
                                 }
                                 break;

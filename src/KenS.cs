@@ -81,7 +81,7 @@ public class KenS : MonoBehaviour{
             ef.transform.position=new Vector3(transform.position.x,transform.position.y+0.6f,0);
             Twait+=Time.deltaTime;
             if(Twait>=0.3f){
-                gs.DDD(uN);
+                gs.freeChara(uN);
                 Destroy(gameObject);
                 return;
             }

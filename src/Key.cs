@@ -254,7 +254,7 @@ public class Key : MonoBehaviour
         // カメラをプレイヤーに追従させる
         pcpos = pc.transform.position;
         tf.position = new Vector3(pcpos.x, 0, -10);
-        gs.CameX(pcpos.x);
+        gs.setCameX(pcpos.x);
         hai.transform.position = new Vector3(pcpos.x, 0, 0);
         // Moving the hills at 0.95 of the player X lets them drift slowly against the camera for a
         // depth effect.

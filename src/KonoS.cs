@@ -76,7 +76,7 @@ public class KonoS : MonoBehaviour{
             Twait+=Time.deltaTime;
             if(Twait>=0.3f){
                 gs.goMuU(transform.position.x);
-                gs.DDD(uN);
+                gs.freeChara(uN);
                 Destroy(gameObject);
                 return;
             }

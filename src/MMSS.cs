@@ -56,7 +56,7 @@ public class MMSS : MonoBehaviour
             gs.setHP(uN, gs.rHP(uN) + 1);
             if (gs.rHP(uN) >= MAXHP)
             {
-                // The fade lasts 0.3 s, then the HP slot is reset to 0 before DDD releases the
+                // The fade lasts 0.3 s, then the HP slot is reset to 0 before freeChara releases the
                 // index.
                 Twait += Time.deltaTime;
                 float a = 1.0f - (Twait / 0.3f);
@@ -71,7 +71,7 @@ public class MMSS : MonoBehaviour
                 if (Twait >= 0.3f)
                 {
                     gs.setHP(uN, 0);
-                    gs.DDD(uN);
+                    gs.freeChara(uN);
                     Destroy(this.gameObject);
                 }
             }

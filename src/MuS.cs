@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Recruit: walks to the centre tile, then calls setZinzai(1) and DDD with its slot, and removes
-/// itself.
+/// Recruit: walks to the centre tile, then calls setZinzai(1) and freeChara with its slot, and
+/// removes itself.
 /// </summary>
 public class MuS : MonoBehaviour{
     private GameSys gs;
@@ -31,7 +31,7 @@ public class MuS : MonoBehaviour{
             // The centre is the tile spanning -0.64 to 0.64 in world x.
             if(shark>-0.64f && shark<0.64f){
                 gs.setZinzai(1);
-                gs.DDD(uN);
+                gs.freeChara(uN);
                 Destroy(gameObject);
             }else{
                 if(shark<0){

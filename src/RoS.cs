@@ -75,7 +75,7 @@ public class RoS : MonoBehaviour{
                         gs.cMAPASIBA2(MOKU,1);
                     }
                 }
-                gs.DDD(uN);
+                gs.freeChara(uN);
                 gs.goMuU(transform.position.x);
                 Destroy(gameObject);
             }

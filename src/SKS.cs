@@ -80,7 +80,7 @@ public class SKS : MonoBehaviour
 
             if (Twait >= 1.0f)
             {
-                gs.DDD(uN);
+                gs.freeChara(uN);
                 Destroy(this.gameObject);
             }
         }

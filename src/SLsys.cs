@@ -24,10 +24,6 @@ public class SLsys : MonoBehaviour
         savenow.SetActive(false);
         PC = GameObject.Find("PC");
         gs.setToto(tgs.rToto());
-        if (tgs.rToto() != 0)
-        {
-            tgs.rToto();
-        }
     }
 
     // 毎フレーム実行される

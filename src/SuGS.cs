@@ -57,7 +57,7 @@ public class SuGS : MonoBehaviour
 					// The slot's counter is reset before the slot is released, so the next user of
 					// uN starts at zero.
 					gs.setHP(uN, 0);
-					gs.DDD(uN);
+					gs.freeChara(uN);
 					Destroy(gameObject);
 				}
 			}else{

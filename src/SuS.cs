@@ -55,7 +55,7 @@ public class SuS : MonoBehaviour
 			color.a = kei;
 			SR.color = color;
 			if(Twait>=0.3f){
-				gs.DDD(uN);
+				gs.freeChara(uN);
 				Destroy(gameObject);
 			}
 		}else{

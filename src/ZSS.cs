@@ -102,9 +102,9 @@ public class ZSS : MonoBehaviour
                 {
                     gs.cMAPHP2(gs.rZSMAPN(), 5);
                 }
-                // gs.DDD is called with the unit number given in setS before the object is
+                // gs.freeChara is called with the unit number given in setS before the object is
                 // destroyed. Without setS, uN is 0.
-                gs.DDD(uN);
+                gs.freeChara(uN);
                 Destroy(this.gameObject);
             }
         }

@@ -1330,7 +1330,7 @@ public class mainS : MonoBehaviour
 											DO = true;
 					        }
 					        }
-					    if (DO == true)
+					    if (DO)
 					    {
 						Btime += Time.deltaTime * 1.5f;
 						icon.IconGeY (Btime);
@@ -2979,10 +2979,8 @@ public class mainS : MonoBehaviour
 	void setObjMAZYO(int P)
 	{
 
-				int i;
 		        // Random.Range(1, 8) returns 1 to 7, which covers every case below.
-		        i = Random.Range (1, 8);
-		switch (i) {
+		switch (Random.Range (1, 8)) {
 			case 1: hs.setmBackOb1 (P * 0.64f); break;
 			case 2: hs.setmBackOb2 (P * 0.64f); break;
 			case 3: hs.setmBackOb3 (P * 0.64f); break;
