@@ -291,53 +291,44 @@ public class EnHous : MonoBehaviour
 					switch(num){
 						case 1:
 							SE.playSE(23, transform.position.x);
-							GameObject instance = Instantiate(EF);
-							instance.transform.position = new Vector3(transform.position.x,transform.position.y,0);
+							Instantiate(EF).transform.position = new Vector3(transform.position.x,transform.position.y,0);
 							SR.sprite = S1;
 							// The enemy level rises by an amount set by the house type.
 							gs.setEnemylevel(2);
 							break;
 						case 2:
 							SE.playSE(23, transform.position.x);
-							GameObject instance2 = Instantiate(EF);
-							instance2.transform.position = new Vector3(transform.position.x,transform.position.y,0);
-							GameObject instance3 = Instantiate(Uni);
-							instance3.transform.position = new Vector3(transform.position.x,0,0);
+							Instantiate(EF).transform.position = new Vector3(transform.position.x,transform.position.y,0);
+							Instantiate(Uni).transform.position = new Vector3(transform.position.x,0,0);
 							GetComponent<Animator>().enabled = false;
 							SR.sprite = S1;
 							gs.setEnemylevel(3);
 							break;
 						case 3:
 							SE.playSE(23, transform.position.x);
-							GameObject instance4 = Instantiate(EF);
-							instance4.transform.position = new Vector3(transform.position.x,transform.position.y,0);
-							GameObject instance5 = Instantiate(Uni);
-							instance5.transform.position = new Vector3(transform.position.x,0,0);
+							Instantiate(EF).transform.position = new Vector3(transform.position.x,transform.position.y,0);
+							Instantiate(Uni).transform.position = new Vector3(transform.position.x,0,0);
 							GetComponent<Animator>().enabled = false;
 							SR.sprite = S1;
 							gs.setEnemylevel(5);
 							break;
 						case 4:
 							SE.playSE(23, transform.position.x);
-							GameObject instance6 = Instantiate(EF);
-							instance6.transform.position = new Vector3(transform.position.x,transform.position.y,0);
+							Instantiate(EF).transform.position = new Vector3(transform.position.x,transform.position.y,0);
 							SR.sprite = S1;
 							gs.setEnemylevel(3);
 							break;
 						case 5:
 							SE.playSE(23, transform.position.x);
-							GameObject instance7 = Instantiate(EF);
-							instance7.transform.position = new Vector3(transform.position.x,transform.position.y,0);
-							GameObject instance8 = Instantiate(Uni);
-							instance8.transform.position = new Vector3(transform.position.x,0,0);
+							Instantiate(EF).transform.position = new Vector3(transform.position.x,transform.position.y,0);
+							Instantiate(Uni).transform.position = new Vector3(transform.position.x,0,0);
 							GetComponent<Animator>().enabled = false;
 							SR.sprite = S1;
 							gs.setEnemylevel(5);
 							break;
 						case 6:
 							SE.playSE(23, transform.position.x);
-							GameObject instance9 = Instantiate(EF);
-							instance9.transform.position = new Vector3(transform.position.x,transform.position.y,0);
+							Instantiate(EF).transform.position = new Vector3(transform.position.x,transform.position.y,0);
 							SR.sprite = S1;
 							gs.setEnemylevel(2);
 							break;
@@ -379,8 +370,7 @@ public class EnHous : MonoBehaviour
 							modeK=1;
 						}
 					}else{
-						int kleftRight = housX;
-						if(kleftRight == gs.rEnRLine()){
+						if(housX == gs.rEnRLine()){
 							modeK=1;
 						}
 					}

@@ -1,6 +1,4 @@
 using UnityEngine;
-using System.Security.Cryptography;
-using UnityStandardAssets.CrossPlatformInput;
 
 /// <summary>
 /// Spawns scene objects for both sides from prefab fields. A negative slot number means the left

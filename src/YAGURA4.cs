@@ -94,7 +94,7 @@ public class YAGURA4 : MonoBehaviour
                 }
                 // Remaining HP is scaled to 20 segments and rounded up. For example, 1 of 150 HP
                 // still shows 1 segment, and only exactly 0 shows 0.
-                nokori = Mathf.CeilToInt((float)(((double)20 * (double)nokori) / (double)HP));
+                nokori = Mathf.CeilToInt((20f * nokori) / HP);
                 com.setHPge(nokori);
                 // An empty gauge turns off the SKSgo animation.
                 if (nokori == 0)
