@@ -68,11 +68,10 @@ public class FSSKS : MonoBehaviour
         {
             Twait += Time.deltaTime;
 
-            float a = 1f / 1f;
+            float a = 1f - Twait / 1f;
 
             Color c = SR.color;
 
-            a = 1f - Twait * a;
             if (a < 0)
             {
                 a = 0;

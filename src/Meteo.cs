@@ -105,7 +105,7 @@ public class Meteo : MonoBehaviour
     void setEF()
     {
         // The effect is offset 0.1 to the right of the impact point.
-        GameObject obj = Instantiate(EF) as GameObject;
+        GameObject obj = Instantiate(EF);
         obj.transform.position = new Vector3(transform.position.x + 0.1f, transform.position.y, 0);
         SE.playSE(11, transform.position.x);
     }

@@ -380,8 +380,7 @@ public class ZSS : MonoBehaviour
                                         AITE.GetComponent<BBs>().getDame();
                                     }
 
-                                    GameObject ob5 = Instantiate(EF1);
-                                    ob5.transform.position = new Vector3(this.transform.position.x, this.transform.position.y, 0);
+                                    Instantiate(EF1).transform.position = new Vector3(this.transform.position.x, this.transform.position.y, 0);
 
                                     SE.playSE(5, this.transform.position.x);
 
