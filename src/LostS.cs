@@ -42,16 +42,12 @@ public class LostS : MonoBehaviour
             {
                 sta = 1;
                 // 文字を発生させる
-                GameObject impanel = Instantiate(Lost1);
                 // The four defeat letters are centred on the camera X, 2.24 and 0.63 units each
                 // side.
-                impanel.transform.position = new Vector3(gs.rCameX() - 2.24f, 4.4f, 0);
-                GameObject impanel2 = Instantiate(Lost2);
-                impanel2.transform.position = new Vector3(gs.rCameX() - 0.63f, 4.4f, 0);
-                GameObject impanel3 = Instantiate(Lost3);
-                impanel3.transform.position = new Vector3(gs.rCameX() + 0.63f, 4.4f, 0);
-                GameObject impanel4 = Instantiate(Lost4);
-                impanel4.transform.position = new Vector3(gs.rCameX() + 2.24f, 4.4f, 0);
+                Instantiate(Lost1).transform.position = new Vector3(gs.rCameX() - 2.24f, 4.4f, 0);
+                Instantiate(Lost2).transform.position = new Vector3(gs.rCameX() - 0.63f, 4.4f, 0);
+                Instantiate(Lost3).transform.position = new Vector3(gs.rCameX() + 0.63f, 4.4f, 0);
+                Instantiate(Lost4).transform.position = new Vector3(gs.rCameX() + 2.24f, 4.4f, 0);
 
             }
             // 時間カウント
@@ -107,12 +103,9 @@ public class LostS : MonoBehaviour
                 if (sta == 0)
                 {
                     sta = 1;
-                    GameObject impanel = Instantiate(V1);
-                    impanel.transform.position = new Vector3(gs.rCameX() - 1.2f, 4.4f, 0);
-                    GameObject impanel2 = Instantiate(V2);
-                    impanel2.transform.position = new Vector3(gs.rCameX(), 4.4f, 0);
-                    GameObject impanel3 = Instantiate(V3);
-                    impanel3.transform.position = new Vector3(gs.rCameX() + 1.2f, 4.4f, 0);
+                    Instantiate(V1).transform.position = new Vector3(gs.rCameX() - 1.2f, 4.4f, 0);
+                    Instantiate(V2).transform.position = new Vector3(gs.rCameX(), 4.4f, 0);
+                    Instantiate(V3).transform.position = new Vector3(gs.rCameX() + 1.2f, 4.4f, 0);
                 }
                 waittime += Time.deltaTime;
                 Twait += Time.deltaTime;
@@ -123,13 +116,11 @@ public class LostS : MonoBehaviour
                     Twait = 0;
                     if (count % 2 == 0)
                     {
-                        GameObject impanel = Instantiate(EF1);
-                        impanel.transform.position = new Vector3(gs.rCameX(), 6, 0);
+                        Instantiate(EF1).transform.position = new Vector3(gs.rCameX(), 6, 0);
                     }
                     else
                     {
-                        GameObject impanel = Instantiate(EF2);
-                        impanel.transform.position = new Vector3(gs.rCameX(), 6, 0);
+                        Instantiate(EF2).transform.position = new Vector3(gs.rCameX(), 6, 0);
                     }
                     count++;
                 }
