@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Shows one, two or three icons for gs.rFScount(). Any other count, including 0, leaves all three

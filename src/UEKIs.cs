@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Planted tree tied to one map slot. The sign of MAPN picks the side: negative slots use the

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Moves the time-of-day pin once per second. Its x is -616 plus gs.rtime()/5, plus an offset that

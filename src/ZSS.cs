@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Attacking unit driven by one state machine in Update. While modeK is 0 it follows the camera and
