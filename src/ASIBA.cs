@@ -53,7 +53,7 @@ public class ASIBA : MonoBehaviour
                 // count must match JobMAX.
                 switch (number)
                 {
-                    case (1):
+                    case 1:
                         JobMAX = 2;
                         HPMAX = gs.rK1MAXHP();
                         // A negative MAPN selects the left-side map, indexed by its absolute
@@ -71,7 +71,7 @@ public class ASIBA : MonoBehaviour
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
-                    case (2):
+                    case 2:
                         JobMAX = 2;
                         HPMAX = gs.rK2MAXHP();
                         if (MAPN < 0)
@@ -87,7 +87,7 @@ public class ASIBA : MonoBehaviour
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
-                    case (3):
+                    case 3:
                         JobMAX = 3;
                         HPMAX = gs.rK3MAXHP();
                         if (MAPN < 0)
@@ -104,7 +104,7 @@ public class ASIBA : MonoBehaviour
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
-                    case (4):
+                    case 4:
                         JobMAX = 3;
                         HPMAX = gs.rK4MAXHP();
                         if (MAPN < 0)
@@ -121,7 +121,7 @@ public class ASIBA : MonoBehaviour
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
-                    case (5):
+                    case 5:
                         JobMAX = 4;
                         HPMAX = gs.rK5MAXHP();
                         if (MAPN < 0)
@@ -183,7 +183,7 @@ public class ASIBA : MonoBehaviour
                         setHP(0);
                         switch (number)
                         {
-                            case (1):
+                            case 1:
                                 if (MAPN < 0)
                                 {
                                     gs.MAPd(MAPN * -1, 11);
@@ -196,7 +196,7 @@ public class ASIBA : MonoBehaviour
                                 }
                                 hs.setKabe1(MAPN, mx);
                                 break;
-                            case (2):
+                            case 2:
                                 if (MAPN < 0)
                                 {
                                     gs.MAPd(MAPN * -1, 12);
@@ -209,7 +209,7 @@ public class ASIBA : MonoBehaviour
                                 }
                                 hs.setKabe2(MAPN, mx);
                                 break;
-                            case (3):
+                            case 3:
                                 if (MAPN < 0)
                                 {
                                     gs.MAPd(MAPN * -1, 13);
@@ -222,7 +222,7 @@ public class ASIBA : MonoBehaviour
                                 }
                                 hs.setKabe3(MAPN, mx);
                                 break;
-                            case (4):
+                            case 4:
                                 if (MAPN < 0)
                                 {
                                     gs.MAPd(MAPN * -1, 14);
@@ -235,7 +235,7 @@ public class ASIBA : MonoBehaviour
                                 }
                                 hs.setKabe4(MAPN, mx);
                                 break;
-                            case (5):
+                            case 5:
                                 if (MAPN < 0)
                                 {
                                     gs.MAPd(MAPN * -1, 15);

@@ -44,7 +44,7 @@ public class ASIBA2 : MonoBehaviour
 
                 switch (number)
                 {
-                    case (1):
+                    case 1:
                         JobMAX = 2;
                         // HPMAX is fixed per kind here rather than read from GameSys, e.g. kind 1
                         // needs 30 progress, so 2 workers fill it in 15 ticks.
@@ -62,7 +62,7 @@ public class ASIBA2 : MonoBehaviour
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
-                    case (2):
+                    case 2:
                         JobMAX = 2;
                         HPMAX = 40;
                         if (MAPN < 0)
@@ -78,7 +78,7 @@ public class ASIBA2 : MonoBehaviour
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
-                    case (3):
+                    case 3:
                         JobMAX = 3;
                         HPMAX = 60;
                         if (MAPN < 0)
@@ -95,7 +95,7 @@ public class ASIBA2 : MonoBehaviour
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
-                    case (4):
+                    case 4:
                         JobMAX = 3;
                         HPMAX = 120;
                         if (MAPN < 0)
@@ -112,7 +112,7 @@ public class ASIBA2 : MonoBehaviour
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
-                    case (5):
+                    case 5:
                         JobMAX = 3;
                         HPMAX = 120;
                         if (MAPN < 0)
@@ -131,7 +131,7 @@ public class ASIBA2 : MonoBehaviour
                         break;
                     // Case 6 gives the house, which after completion gets a starting tile HP of
                     // 700 instead of 0.
-                    case (6):
+                    case 6:
                         JobMAX = 2;
                         HPMAX = 60;
                         if (MAPN < 0)
@@ -147,7 +147,7 @@ public class ASIBA2 : MonoBehaviour
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
-                    case (7):
+                    case 7:
                         JobMAX = 2;
                         HPMAX = 40;
                         if (MAPN < 0)
@@ -163,7 +163,7 @@ public class ASIBA2 : MonoBehaviour
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
-                    case (8):
+                    case 8:
                         JobMAX = 2;
                         HPMAX = 40;
                         if (MAPN < 0)
@@ -179,7 +179,7 @@ public class ASIBA2 : MonoBehaviour
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
-                    case (9):
+                    case 9:
                         JobMAX = 2;
                         HPMAX = 40;
                         if (MAPN < 0)
@@ -234,7 +234,7 @@ public class ASIBA2 : MonoBehaviour
 
                         switch (number)
                         {
-                            case (1):
+                            case 1:
                                 if (MAPN < 0)
                                 {
                                     gs.MAPd(MAPN * -1, 10);
@@ -252,7 +252,7 @@ public class ASIBA2 : MonoBehaviour
                                 }
                                 hs.setYAGURA1(MAPN, mx);
                                 break;
-                            case (2):
+                            case 2:
                                 if (MAPN < 0)
                                 {
                                     gs.MAPd(MAPN * -1, 17);
@@ -267,7 +267,7 @@ public class ASIBA2 : MonoBehaviour
                                 }
                                 hs.setYAGURA2(MAPN, mx);
                                 break;
-                            case (3):
+                            case 3:
                                 if (MAPN < 0)
                                 {
                                     gs.MAPd(MAPN * -1, 18);
@@ -282,7 +282,7 @@ public class ASIBA2 : MonoBehaviour
                                 }
                                 hs.setYAGURA3(MAPN, mx);
                                 break;
-                            case (4):
+                            case 4:
                                 if (MAPN < 0)
                                 {
                                     gs.MAPd(MAPN * -1, 19);
@@ -297,7 +297,7 @@ public class ASIBA2 : MonoBehaviour
                                 }
                                 hs.setYAGURA4(MAPN, mx);
                                 break;
-                            case (5):
+                            case 5:
                                 if (MAPN < 0)
                                 {
                                     gs.MAPd(MAPN * -1, 20);
@@ -312,7 +312,7 @@ public class ASIBA2 : MonoBehaviour
                                 }
                                 hs.setYAGURA5(MAPN, mx);
                                 break;
-                            case (6):
+                            case 6:
                                 if (MAPN < 0)
                                 {
                                     gs.MAPd(MAPN * -1, 21);
@@ -331,7 +331,7 @@ public class ASIBA2 : MonoBehaviour
                                 }
                                 hs.setIE(MAPN, mx);
                                 break;
-                            case (7):
+                            case 7:
                                 if (MAPN < 0)
                                 {
                                     gs.MAPd(MAPN * -1, 27);
@@ -346,7 +346,7 @@ public class ASIBA2 : MonoBehaviour
                                 }
                                 hs.setNIKU(MAPN, mx);
                                 break;
-                            case (8):
+                            case 8:
                                 if (MAPN < 0)
                                 {
                                     gs.MAPd(MAPN * -1, 29);
@@ -361,7 +361,7 @@ public class ASIBA2 : MonoBehaviour
                                 }
                                 hs.setSAKA(MAPN, mx);
                                 break;
-                            case (9):
+                            case 9:
                                 if (MAPN < 0)
                                 {
                                     gs.MAPd(MAPN * -1, 31);

@@ -44,7 +44,7 @@ public class ASIBA3 : MonoBehaviour
                 {
                     // There is no case 1, so number 1 gets JobMAX and HPMAX 0, and the first
                     // progress tick divides by zero.
-                    case (2):
+                    case 2:
                         JobMAX = 2;
                         HPMAX = 60;
                         gs.cMAPASIBA2(1, 2);
@@ -52,7 +52,7 @@ public class ASIBA3 : MonoBehaviour
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
-                    case (3):
+                    case 3:
                         JobMAX = 3;
                         HPMAX = 90;
                         // The tile gets one worker slot for each of JobMAX, so Ro is 0 until a
@@ -63,7 +63,7 @@ public class ASIBA3 : MonoBehaviour
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
-                    case (4):
+                    case 4:
                         JobMAX = 3;
                         HPMAX = 120;
                         gs.cMAPASIBA2(1, 3);
@@ -72,7 +72,7 @@ public class ASIBA3 : MonoBehaviour
                         gs.pASIBARo();
                         gs.pASIBARo();
                         break;
-                    case (5):
+                    case 5:
                         JobMAX = 4;
                         HPMAX = 180;
                         gs.cMAPASIBA2(1, 4);
@@ -109,19 +109,19 @@ public class ASIBA3 : MonoBehaviour
 
                         switch (number)
                         {
-                            case (2):
+                            case 2:
                                 gs.setKLevel(2);
                                 hs.setKyoten2();
                                 break;
-                            case (3):
+                            case 3:
                                 gs.setKLevel(3);
                                 hs.setKyoten3();
                                 break;
-                            case (4):
+                            case 4:
                                 gs.setKLevel(4);
                                 hs.setKyoten4();
                                 break;
-                            case (5):
+                            case 5:
                                 gs.setKLevel(5);
                                 hs.setKyoten5();
                                 break;

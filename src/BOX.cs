@@ -88,13 +88,13 @@ public class BOX : MonoBehaviour
             // value pays nothing but still plays the effects.
             switch (sere)
             {
-                case (1):
+                case 1:
                     gs.setMokuzai(sereK);
                     break;
-                case (2):
+                case 2:
                     gs.setSyoku(sereK);
                     break;
-                case (3):
+                case 3:
                     gs.setSekizai(sereK);
                     break;
             }

@@ -26,11 +26,11 @@ public class COK : MonoBehaviour
             {
                 // Rising and falling use the same per-frame deltas over 1 second each, so the
                 // object ends near its start height.
-                float sinM = Time.deltaTime;
-                waittime += sinM;
+                float step = Time.deltaTime;
+                waittime += step;
                 if(waittime <= 1)
                 {
-                    this.transform.Translate(0, sinM, 0);
+                    this.transform.Translate(0, step, 0);
                 }
                 else if(waittime <= 6)
                 {
@@ -38,7 +38,7 @@ public class COK : MonoBehaviour
                 }
                 else if(waittime <= 7)
                 {
-                    this.transform.Translate(0, sinM * -1, 0);
+                    this.transform.Translate(0, step * -1, 0);
                 }
                 else
                 {

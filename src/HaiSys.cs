@@ -142,10 +142,9 @@ public class HaiSys : MonoBehaviour {
 	}
 	public void setKITE(float a)
 	{
-		// The int overload of Random.Range excludes its maximum, so RAND is 1, 2 or 3 and each of
-		// the three switch cases is reachable.
-		int RAND = Random.Range (1, 4);
-		switch (RAND) {
+		// The int overload of Random.Range excludes its maximum, so the roll is 1, 2 or 3 and each
+		// of the three switch cases is reachable.
+		switch (Random.Range (1, 4)) {
 		case 1:
 			GameObject obj = Instantiate (Kite1);
 			obj.transform.position = new Vector3 (a, 0.24f, 0);

@@ -59,24 +59,24 @@ public class YAGURA4 : MonoBehaviour
         }
         else if (setnew == 2)
         {//HP処理
-            bool cao = false;
+            bool changed = false;
             if (MAPN < 0)
             {
                 // memoHP is never updated, so this stays true after the first change and the gauge
                 // is recomputed every frame.
                 if (gs.rMAPHP(MAPN * -1) != memoHP)
                 {
-                    cao = true;
+                    changed = true;
                 }
             }
             else
             {
                 if (gs.rMAPHP2(MAPN) != memoHP)
                 {
-                    cao = true;
+                    changed = true;
                 }
             }
-            if (cao)
+            if (changed)
             {//ダメージ
                 int nokori = 0;
                 if (MAPN < 0)
