@@ -146,19 +146,19 @@ public class KenS : MonoBehaviour{
                         }else if(AITE.CompareTag("BB")){
                             AITE.GetComponent<BBs>().getDame();
                         }
-                        float kantaro;
+                        float offset;
                         // The debris spawns one unit ahead of the facing side, with one piece
                         // launched left and one launched right.
                         if(muki==0){
-                            kantaro=-1;
+                            offset=-1;
                         }else{
-                            kantaro=1;
+                            offset=1;
                         }
                         GameObject ba=Instantiate(EFs);
-                        ba.transform.position=new Vector3(transform.position.x+0.1f+kantaro,transform.position.y,0);
+                        ba.transform.position=new Vector3(transform.position.x+0.1f+offset,transform.position.y,0);
                         ba.GetComponent<Rigidbody2D>().AddForce(transform.right* 50f+transform.up*200f);
                         GameObject bb=Instantiate(EFs);
-                        bb.transform.position=new Vector3(transform.position.x-0.1f+kantaro,transform.position.y,0);
+                        bb.transform.position=new Vector3(transform.position.x-0.1f+offset,transform.position.y,0);
                         bb.GetComponent<Rigidbody2D>().AddForce(transform.right*-50f+transform.up*200f);
                         SE.playSE(5,transform.position.x);
                         waittime2=0;

@@ -138,17 +138,17 @@ public class KonoS : MonoBehaviour{
                         }else if(AITE.CompareTag("BB")){
                             AITE.GetComponent<BBs>().getDame();
                         }
-                        float kantaro;
+                        float offset;
                         if(muki==0){
-                            kantaro=-1.28f;
+                            offset=-1.28f;
                         }else{
-                            kantaro=1.28f;
+                            offset=1.28f;
                         }
                         GameObject ba=Instantiate(EFs);
-                        ba.transform.position=new Vector3(transform.position.x+0.1f+kantaro,transform.position.y,0);
+                        ba.transform.position=new Vector3(transform.position.x+0.1f+offset,transform.position.y,0);
                         ba.GetComponent<Rigidbody2D>().AddForce(transform.right* 50f+transform.up*200f);
                         GameObject bb=Instantiate(EFs);
-                        bb.transform.position=new Vector3(transform.position.x-0.1f+kantaro,transform.position.y,0);
+                        bb.transform.position=new Vector3(transform.position.x-0.1f+offset,transform.position.y,0);
                         bb.GetComponent<Rigidbody2D>().AddForce(transform.right*-50f+transform.up*200f);
                         SE.playSE(4,transform.position.x);
                         waittime2=0;

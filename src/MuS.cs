@@ -27,14 +27,14 @@ public class MuS : MonoBehaviour{
 
     void Update(){
         if(mode==0){
-            float shark=transform.position.x;
+            float x=transform.position.x;
             // The centre is the tile spanning -0.64 to 0.64 in world x.
-            if(shark>-0.64f && shark<0.64f){
+            if(x>-0.64f && x<0.64f){
                 gs.setZinzai(1);
                 gs.freeChara(uN);
                 Destroy(gameObject);
             }else{
-                if(shark<0){
+                if(x<0){
                     moveR();
                 }else{
                     moveL();

@@ -190,21 +190,21 @@ public class RoS : MonoBehaviour{
                 }
 
                 if(modeK==1){
-                    Vector3 ika=transform.position;
-                    int run;
+                    Vector3 pos=transform.position;
+                    int tile;
                     // The worker's position becomes a tile index by rounding toward zero over
                     // 0.64-unit tiles. For example, x = -1.0 gives -1 and x = 1.0 gives 1.
-                    if(ika.x<0){
-                        run=Mathf.CeilToInt(ika.x*100/64);
+                    if(pos.x<0){
+                        tile=Mathf.CeilToInt(pos.x*100/64);
                     }else{
-                        run=Mathf.FloorToInt(ika.x*100/64);
+                        tile=Mathf.FloorToInt(pos.x*100/64);
                     }
-                    int kyori=MOKU-run;
+                    int kyori=MOKU-tile;
                     if(kyori<0){
                         kyori=kyori*-1;
                     }
                     if(kyori>0){
-                        if(MOKU-run<0){
+                        if(MOKU-tile<0){
                             moveL();
                         }else{
                             moveR();
