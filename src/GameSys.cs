@@ -1513,7 +1513,6 @@ public class GameSys : MonoBehaviour
 
             // Base-level visuals are re-applied only for levels 2 to 5. Level 1 or any other value
             // leaves HaiSys untouched.
-            int code;
             switch (KLevel)
             {
                 case 2:
@@ -1543,7 +1542,7 @@ public class GameSys : MonoBehaviour
                     hs.setBKabe1(0.64f * i);
                 }
             }
-            code = 0;
+            int code = 0;
             // Walks each tile index once per side. k == 0 is the left side (negated index,
             // negative x) and k == 1 is the right side. Tile centres sit at ±(0.64 * j + 0.32), so
             // j = 3 on the left gives index -3 and x = -2.24.
